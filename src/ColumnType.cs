@@ -1,0 +1,8 @@
+internal enum ColumnType
+{
+	Importance,
+	Time,
+	Sender,
+	SendTo,
+	Subject
+}

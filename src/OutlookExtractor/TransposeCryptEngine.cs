@@ -1,0 +1,7 @@
+namespace OutlookExtractor
+{
+    class TransposeCryptEngine : CryptEngine
+    {
+        private static readonly byte[] TRANSPOSE;
+    }
+}

@@ -1,0 +1,5 @@
+using _OutlookExpressOrMailExporter;
+
+internal static class Program {
+	private static MainWindow mainWindow;
+}

@@ -1,0 +1,3 @@
+internal static class SupportedIms {
+	private static MailClient[] supportedMessengers;
+}

@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Drawing;
+using System.Windows.Forms;
+using _OutlookExpressOrMailExporter.Properties;
+
+
+namespace _OutlookExpressOrMailExporter {
+	internal sealed partial class MainWindow : Form {
+		public MainWindow() {
+			InitializeComponent();
+
+            this.Icon = Settings.Default.icon;
+
+			SelectProfilesUI.InitializeDelegates(this.OnOneMailClientGenerated, this.OnAllSelectedMailClientsGenerated);
+            SelectProfilesUI.InitializeObservableProgress(this.UpdateBottomPanel, this.OnManualProgressCompleted);
+            InstalledProfilesImplementation.InitializeObservableProgress(this.UpdateBottomPanel, this.OnManualProgressCompleted);
+
+            history_generation_type_combobox.DataSource = new string[] { "Single file", "Separate mail folders", "Separate mails", "Merge into single file" };
+        }
+
+		protected override void OnShown(EventArgs e) {
+			base.OnShown(e);
+
+            SelectProfilesUI.GetInstalledProfiles();
+
+			SelectProfilesUI.LookForIms += OnLookForIms;
+			SelectProfilesUI.SearchIms += OnSearchIms;
+
+			this.UIStateTransition(UIState.ReadyForOperation);
+
+			profilesTreeView.Select();
+
+			if(EncryptedLicense.GetLicDataAndCompareTypes()) {
+				this.Text = ProductConstants.CompanyName + ' ' + ProductConstants.ProductName + ' ' + ProductConstants.VersionNumber + " (unregistered, demo version)";
+			}
+			else {
+				this.Text = ProductConstants.CompanyName + ' ' + ProductConstants.ProductName + ' ' + ProductConstants.VersionNumber;
+				if(!Settings.Default.shown_registration_form) {
+					RegisterForm.ShowAskForRegister(false);
+					Settings.Default.shown_registration_form = true;
+					Settings.Default.Save();
+				}
+            }
+
+            string profileToLoad = Settings.Default.LastLoadedProfilePath;
+            if (profileToLoad != string.Empty && Directory.Exists(profileToLoad)) {
+                this.ProfilePathTextbox.Text = profileToLoad;
+                this.OnProfileSelectForMail();
+            }
+
+            if(SelectProfilesUI.InstalledProfilesTotal == 0) {
+				MessageBox.Show("Sorry, there are no Outlook Express profiles found on this computer.\nPlease use \"More\" button, \"Look for profiles\",\nor \"Open an experience\" to open an Outlook Express experience.", ProductConstants.ProductName + " can't find profiles", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				brLookForIms.Select();
+			}
+			else if(SelectProfilesUI.InstalledProfilesTotal == 1) {
+				profilesTreeView.Select();
+            }
+		}
+
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+			switch(keyData) {
+				case Keys.F1 :
+					HelpHelper.ShowHelp(this, HelpHelper.IDH_MAIN_WINDOW);
+					return true;
+
+				case Keys.F2 :
+					if(!this.ApplicationBusy) {
+						if(MessageBox.Show(this, "Do you really want to exit " + ProductConstants.ProductName + '?', "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
+							waitWorker.CancelAsync();
+							Application.Exit();
+						}
+					}
+					return true;
+
+				case Keys.F5 :
+					ShowErrorForm.InvokeShowErrorFormViaException(new NotImplementedException("Getting started/tutorial"));
+					return true;
+			}
+
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		private UIState currentUIState;
+		private void UIStateTransition(UIState nextState) {
+			switch(nextState) {
+				case UIState.ReadyForOperation:
+					if(this.currentUIState != nextState) {
+						brViewHistory.Enabled
+							= btBrowseProfile.Enabled
+							= OpenProfileButton.Enabled
+							= brSelectAll.Enabled
+							= brLookForIms.Enabled
+							= brNewProfile.Enabled
+							= extractHistoryButton.Enabled
+							= true;
+
+						btOptions.Text = "Export &options...";
+						this.ApplicationBusy = false;
+					}
+
+					taskBar.Text
+						= bottomPanel.Text = "Ready";
+					break;
+
+				case UIState.BusyEndless:
+					if( this.currentUIState != nextState ) {
+						brViewHistory.Enabled
+							= btBrowseProfile.Enabled
+							= OpenProfileButton.Enabled
+							= brSelectAll.Enabled
+							= brLookForIms.Enabled
+							= brNewProfile.Enabled
+							= extractHistoryButton.Enabled
+							= false;
+
+						btOptions.Text = "&Stop...";
+						this.ApplicationBusy = true;
+					}
+					break;
+			}
+			this.currentUIState = nextState;
+		}
+
+		private delegate void OnManualProgressCompletedInvoker();
+		private void UpdateBottomPanel(string operationName, int percents) {
+			if( bottomPanel.InvokeRequired ) {
+				bottomPanel.Invoke(
+					new OnProgress(UpdateBottomPanel),
+					new object[] { operationName, percents }
+				);
+				return;
+			}
+
+            if(operationName == null) {
+                // Don't show anything
+                this.UIStateTransition(UIState.ReadyForOperation);
+                return;
+            }
+
+			bottomPanel.Text = string.Format(
+                Thread.CurrentThread.CurrentCulture,
+				operationName + " ({0}% completed)",
+                percents > 100 ? 100 : (percents < 0 ? 0 : percents)
+			);
+			taskBar.Text = bottomPanel.Text;
+		}
+
+		private void OnManualProgressCompleted() {
+			if(this.InvokeRequired) {
+				this.Invoke(
+					new OnManualProgressCompletedInvoker(this.OnManualProgressCompleted)
+				);
+				return;
+			}
+
+			this.UIStateTransition(UIState.ReadyForOperation);
+		}
+	}
+}
