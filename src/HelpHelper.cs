@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 internal sealed class HelpHelper {
 	internal const uint HELP_CONTEXT = 1u;
@@ -61,4 +62,8 @@ internal sealed class HelpHelper {
 
 	[DllImport("user32.dll", EntryPoint = "WinHelp")]
 	internal static extern bool WinHelp(IntPtr hWndMain, string lpszHelp, uint uCommand, uint dwData);
+
+	internal static void ShowHelp(Control control, int id) {
+		WinHelp(control.Handle, Constants.HelpFileName, HELP_CONTEXT, (uint)id);
+	}
 }

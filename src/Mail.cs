@@ -34,6 +34,7 @@ class Mail : KeyAbstraction, IComparable<Mail>
         // This form never assigns mailClientType, so MailClientType reports the enum's default
         // value for mails built this way.
         innerMail  = new EMLMail(filename);
+        attaches = innerMail.Attaches.ConvertAll(a => (IM_Analyzer.KeyAbstractions.Attachment)a);
         this.Deleted = deleted;
     }
 
@@ -52,6 +53,7 @@ class Mail : KeyAbstraction, IComparable<Mail>
                 break;
 
         }
+        attaches = innerMail.Attaches.ConvertAll(a => (IM_Analyzer.KeyAbstractions.Attachment)a);
         // Deleted is readonly, so the constructors are the only place it can be set.
         this.Deleted = deleted;
     }
@@ -283,8 +285,7 @@ class Mail : KeyAbstraction, IComparable<Mail>
     private static MailSortType sortType;
 
     /// <summary>
-    /// Backs Attaches and HasAttachment; it may be null, which HasAttachment treats as having no
-    /// attachments.
+    /// Backs Attaches and HasAttachment; the constructors fill it from the reader's attachments.
     /// </summary>
     private List<IM_Analyzer.KeyAbstractions.Attachment> attaches;
 
@@ -297,8 +298,30 @@ class Mail : KeyAbstraction, IComparable<Mail>
     public int CompareTo(Mail aOther)
     {
         int retval = 0;
-
-        return retval;
+        switch (sortType)
+        {
+            case MailSortType.ByImpAsc:
+            case MailSortType.ByImpDesc:
+                retval = ImportanceLevel.CompareTo(aOther.ImportanceLevel);
+                break;
+            case MailSortType.ByTimeAsc:
+            case MailSortType.ByTimeDesc:
+                retval = Date.CompareTo(aOther.Date);
+                break;
+            case MailSortType.BySenderAsc:
+            case MailSortType.BySenderDesc:
+                retval = String.Compare(Sender, aOther.Sender, StringComparison.CurrentCultureIgnoreCase);
+                break;
+            case MailSortType.ByReceiverAsc:
+            case MailSortType.ByReceiverDesc:
+                retval = String.Compare(Receiver, aOther.Receiver, StringComparison.CurrentCultureIgnoreCase);
+                break;
+            default:
+                retval = String.Compare(Subject, aOther.Subject, StringComparison.CurrentCultureIgnoreCase);
+                break;
+        }
+        // The descending sort types are the odd ones.
+        return (int)sortType % 2 == 0 ? retval : -retval;
     }
 
     #endregion

@@ -9,6 +9,16 @@ sealed class MailClient : KeyAbstraction
     private MailClientType mailClientType;
 
     public const int MinIcqUinValue = 10000;
+
+    public MailClient(MailClientType mailClientType)
+    {
+        this.mailClientType = mailClientType;
+    }
+
+    public string Name
+    {
+        get { return mailClientType == MailClientType.OutlookExpress ? "Outlook Express" : "Outlook"; }
+    }
     #region Common key properties
 
     public override string IconName

@@ -9,6 +9,14 @@ using IM_Analyzer.KeyAbstractions;
 
 class MailFolder : KeyAbstraction
 {
+    public MailFolder(String name, MailClientType mailClientType)
+    {
+        this.name = name;
+        this.mailClientType = mailClientType;
+        mails = new List<Mail>();
+        folders = new List<MailFolder>();
+    }
+
     #region properties
 
     public override MailClientType MailClientType

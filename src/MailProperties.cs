@@ -9,6 +9,12 @@ using System.ComponentModel;
 
 class MailProperties
 {
+    public MailProperties(Mail mail)
+    {
+        innerMail = mail;
+        Subject = mail.Subject;
+    }
+
     #region public members and properties
 
     [Description("Subject of the mail.")]        
@@ -42,13 +48,12 @@ class MailProperties
     {
         get
         {
-            // Normal is shown as Medium, Low and High keep their names, and any other value falls
-            // back to Medium.
+            // Low, Medium and High keep their names, and any other value falls back to Medium.
             switch (innerMail.ImportanceLevel)
             {
                 case ImportanceLevel.Low:
                     return "Low";
-                case ImportanceLevel.Normal:
+                case ImportanceLevel.Medium:
                     return "Medium";
                 case ImportanceLevel.High:
                     return "High";

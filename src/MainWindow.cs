@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Entities.Display;
-using Interfaces.Exporting;
 
 internal sealed class MainWindow : System.Windows.Forms.Form
 {

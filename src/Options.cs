@@ -28,3 +28,15 @@ public sealed class SearchImsOptions {
 	public bool SearchNetworkDrives;
 	public bool SearchCdRomDrives;
 }
+
+internal sealed class SearchOptions {
+	public SearchType SearchType;
+	public string TextToSearch;
+	public string SearchWordsFile;
+	public KeyAbstraction SearchIn;
+}
+
+internal enum UIState {
+	ReadyForOperation,
+	BusyEndless
+}

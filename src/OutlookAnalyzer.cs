@@ -1,9 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Security.Cryptography;
-using ExceptionHandling;
-using ExplorersEntities = Entities.Explorers;
-using DumpEntities = Entities.Dump;
 using Entities.Exceptions.Outlook;
 using Entities.Exceptions.General;
 using Microsoft.Win32;
@@ -26,4 +25,62 @@ internal class OutlookAnalyzer:BaseAnalyzer
     private readonly List <string> allowedExtensions;
     private readonly List<string> searchEmpirics;
     private Profile currentProfile;
+
+    public OutlookAnalyzer()
+    {
+        allowedExtensions = new List<string> { ".pst", ".ost" };
+        searchEmpirics = new List<string> { empiricOne };
+    }
+
+    protected override IList<string> Empirics
+    {
+        get { return searchEmpirics; }
+    }
+
+    protected override MailClientType ClientType
+    {
+        get { return MailClientType.Outlook; }
+    }
+
+    public override bool ProfileIsFolder()
+    {
+        return false;
+    }
+
+    public override string[] ProfileExtension()
+    {
+        return allowedExtensions.ToArray();
+    }
+
+    public override bool PathLooksLikeProfile(string profilePath)
+    {
+        return StartsWith(profilePath, new byte[] { 0x21, 0x42, 0x44, 0x4E });
+    }
+
+    public override IEnumerable<Profile> GetInstalledProfiles()
+    {
+        List<string> files = new List<string>();
+        for (int version = 9; version <= 16; version++)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(string.Format(pstKeyBranch, version)))
+            {
+                if (key != null)
+                    files.AddRange(key.GetValue(pstKeyValue) as string[] ?? new[] { key.GetValue(pstKeyValue) as string });
+            }
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(string.Format(pstKeyBranch2, version)))
+            {
+                if (key != null)
+                    files.AddRange(key.GetValueNames());
+            }
+        }
+        string outlookFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), microsoftSubDir, outlookSubDir);
+        if (Directory.Exists(outlookFolder))
+            files.AddRange(Directory.GetFiles(outlookFolder).Where(file => allowedExtensions.Contains(Path.GetExtension(file).ToLowerInvariant())));
+        return files.Where(file => file != null && PathLooksLikeProfile(file)).Distinct().Select(file => CreateProfile(file, ProfileType.InstalledProfile)).ToList();
+    }
+
+    public override History GetHistory(Profile profile)
+    {
+        throw new NotImplementedException();
+    }
 }

@@ -17,6 +17,9 @@ internal sealed class RegisterForm : Form {
 	private Label label2;
 	private Button btCopyHardwareID;
 
+	public static void ShowAskForRegister(bool x) {
+	}
+
 	public enum ShowCancel : int {
 		ShowCancelAndUnregistred = 0,
 		ShowCancel = 1,

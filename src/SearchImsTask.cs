@@ -15,4 +15,9 @@ internal sealed class SearchImsTask : BaseTask
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get;
 	}
+
+	protected override void Execute()
+	{
+		throw new NotImplementedException();
+	}
 }

@@ -5,12 +5,12 @@ using System.Runtime.CompilerServices;
 internal sealed class SearchManager
 {
 	private static SearchManager instance;
-	public Dictionary<Guid, SearchSession> SearchSessionList;
-	public Dictionary<Guid, List<ImsSearchResult>> FoundIms;
+	public Dictionary<Guid, SearchSession> SearchSessionList = new Dictionary<Guid, SearchSession>();
+	public Dictionary<Guid, List<ImsSearchResult>> FoundIms = new Dictionary<Guid, List<ImsSearchResult>>();
 
 	public static SearchManager Instance
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return instance ?? (instance = new SearchManager()); }
 	}
 }

@@ -9,6 +9,15 @@ internal sealed class SearchSession : KeyAbstraction
 	public readonly DateTime StartedAt;
 	private List<Profile> profilesWithFoundMessages;
 
+	public SearchSession(SearchOptions searchOptions, IEnumerable<KeyAbstraction> keyAbstractionsToSearchIn)
+	{
+		SearchOptions = searchOptions;
+		this.keyAbstractionsToSearchIn = keyAbstractionsToSearchIn;
+		StartedAt = DateTime.Now;
+		profilesWithFoundMessages = new List<Profile>();
+		IconName = "IM_Analyzer.Icons.search.gif";
+	}
+
 	public override string IconName
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -18,14 +27,14 @@ internal sealed class SearchSession : KeyAbstraction
 	public IEnumerable<KeyAbstraction> KeyAbstractionsToSearchIn
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return keyAbstractionsToSearchIn; }
 	}
 
 	public List<Profile> ProfilesWithFoundMessages
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return profilesWithFoundMessages; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		set;
+		set { profilesWithFoundMessages = value; }
 	}
 }

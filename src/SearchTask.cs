@@ -19,4 +19,9 @@ internal sealed class SearchTask : BaseTask
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get;
 	}
+
+	protected override void Execute()
+	{
+		throw new NotImplementedException();
+	}
 }

@@ -9,10 +9,17 @@ internal class SortFilterOptions
 	public readonly string FirstLetters;
 	private static SortFilterOptions defaultValue;
 
+	public SortFilterOptions(SortMode sortMode, FilterMode filterMode, string firstLetters)
+	{
+		SortMode = sortMode;
+		FilterMode = filterMode;
+		FirstLetters = firstLetters;
+	}
+
 	public static SortFilterOptions Default
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return defaultValue ?? (defaultValue = new SortFilterOptions(SortMode.None, FilterMode.None, "")); }
 	}
 }
 
@@ -37,6 +44,6 @@ internal sealed class SortFilterOptionsForm : Form
 	public SortFilterOptions ChosenOptions
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return chosenOptions; }
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Runtime.CompilerServices;
 
 internal sealed class TaskLogger
@@ -6,9 +8,19 @@ internal sealed class TaskLogger
 	private const string logExtension = "txt";
 	private string logFile;
 
+	public TaskLogger(Guid taskGuid)
+	{
+		logFile = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), ProductConstants.ProductName, logsFolder)).FullName, taskGuid + "." + logExtension);
+	}
+
+	public void Log(string line)
+	{
+		File.AppendAllText(logFile, DateTime.Now + " " + line + Environment.NewLine);
+	}
+
 	public string LogFile
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return logFile; }
 	}
 }

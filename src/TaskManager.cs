@@ -4,18 +4,49 @@ using System.Threading;
 
 internal class TaskManager : IObservableProgress
 {
-	private Queue<ITask> registeredTasks;
+	private Queue<ITask> registeredTasks = new Queue<ITask>();
 	private static TaskManager instance;
-	private static AutoResetEvent taskIsExecuting;
+	private static AutoResetEvent taskIsExecuting = new AutoResetEvent(true);
 	private ITask executingTask;
 
 	public static TaskManager Instance
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return instance ?? (instance = new TaskManager()); }
 	}
 
 	public event OnProgress Progress;
 
 	public event OnTaskCompleted TaskCompleted;
+
+	public void RegisterTask(ITask task)
+	{
+		lock (registeredTasks)
+			registeredTasks.Enqueue(task);
+		new Thread(RunNextTask) { IsBackground = true }.Start();
+	}
+
+	private void RunNextTask()
+	{
+		taskIsExecuting.WaitOne();
+		try
+		{
+			lock (registeredTasks)
+				executingTask = registeredTasks.Dequeue();
+			executingTask.Progress += OnTaskProgress;
+			executingTask.Run();
+			executingTask.Progress -= OnTaskProgress;
+			TaskCompleted?.Invoke();
+		}
+		finally
+		{
+			executingTask = null;
+			taskIsExecuting.Set();
+		}
+	}
+
+	private void OnTaskProgress(string operationName, int percents)
+	{
+		Progress?.Invoke(operationName, percents);
+	}
 }

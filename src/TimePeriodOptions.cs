@@ -7,21 +7,28 @@ public sealed class TimePeriodOptions
 	private DateTime from;
 	private DateTime to;
 
+	public TimePeriodOptions(TimePeriod timePeriod, DateTime from, DateTime to)
+	{
+		this.timePeriod = timePeriod;
+		this.from = from;
+		this.to = to;
+	}
+
 	public TimePeriod TimePeriod
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return timePeriod; }
 	}
 
 	public DateTime From
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return from; }
 	}
 
 	public DateTime To
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return to; }
 	}
 }

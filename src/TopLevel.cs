@@ -5,6 +5,13 @@ internal sealed class TopLevel : KeyAbstraction
 {
 	private TopLevelType topLevelType;
 
+	public TopLevel(TopLevelType topLevelType)
+	{
+		this.topLevelType = topLevelType;
+		IconName = "IM_Analyzer.Icons.toplevel.gif";
+		KeyAbstractionType = KeyAbstractionType.TopLevel;
+	}
+
 	public override string IconName
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -14,7 +21,7 @@ internal sealed class TopLevel : KeyAbstraction
 	public TopLevelType TopLevelType
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get { return topLevelType; }
 	}
 
 	public override MailClientType MailClientType

@@ -1,5 +1,9 @@
 namespace OutlookExtractor
 {
+    abstract class Node
+    {
+    }
+
     class Node1 : Node
     {
         internal ulong id;

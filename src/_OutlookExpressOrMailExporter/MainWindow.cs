@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Threading;
 using System.Drawing;
@@ -156,6 +157,58 @@ namespace _OutlookExpressOrMailExporter {
 			}
 
 			this.UIStateTransition(UIState.ReadyForOperation);
+		}
+
+		private bool ApplicationBusy { get; set; }
+
+		private void OnBrowseProfile(object sender, EventArgs e) {
+			using(OpenFileDialog dialog = new OpenFileDialog { Filter = "Outlook Express message files (*.dbx)|*.dbx|Outlook data files (*.pst, *.ost)|*.pst;*.ost" }) {
+				if(dialog.ShowDialog(this) == DialogResult.OK) {
+					// A .dbx file stands for the folder that holds it.
+					ProfilePathTextbox.Text = dialog.FilterIndex == 1 ? Path.GetDirectoryName(dialog.FileName) : dialog.FileName;
+				}
+			}
+		}
+
+		private void OnProfileSelectForMail() {
+			string path = ProfilePathTextbox.Text.Trim();
+			foreach(MailClient client in SupportedIms.SupportedMessengers) {
+				BaseAnalyzer analyzer = SupportedIms.GetAnalyzer(client.MailClientType);
+				if(path.Length > 0 && analyzer.PathLooksLikeProfile(path)) {
+					profilesTreeView.SelectedNode = SelectProfilesUI.AddProfile(analyzer.CreateProfile(path, ProfileType.OpenedProfile));
+					Settings.Default.LastLoadedProfilePath = path;
+					Settings.Default.Save();
+					return;
+				}
+			}
+			MessageBox.Show(this, "\"" + path + "\" is neither an Outlook Express profile folder nor an Outlook data file.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+		}
+
+		private void OnNewProfile(object sender, EventArgs e) {
+		}
+
+		private void OnLookForIms(object sender, EventArgs e) {
+		}
+
+		private void OnSearchIms(object sender, EventArgs e) {
+		}
+
+		private void OnViewHistory(object sender, EventArgs e) {
+		}
+
+		private void OnOptions(object sender, EventArgs e) {
+		}
+
+		private void OnExtractHistory(object sender, EventArgs e) {
+		}
+
+		private void OnExportHistory(object sender, DoWorkEventArgs e) {
+		}
+
+		private void OnOneMailClientGenerated(object mainGeneratedFile) {
+		}
+
+		private void OnAllSelectedMailClientsGenerated(object generatedFile, object failure) {
 		}
 	}
 }

@@ -40,5 +40,9 @@ namespace LumiSoft.Net.Mime
 
 		#endregion
 
+		public IEnumerator GetEnumerator()
+		{
+			return m_pEntities.GetEnumerator();
+		}
 	}
 }

@@ -1,0 +1,2 @@
+internal sealed class ExportHistoryOptions {
+}

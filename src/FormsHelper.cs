@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+
+internal static class FormsHelper {
+	public static Button Button(string text, EventHandler click) {
+		Button button = new Button { Text = text, AutoSize = true };
+		if(click != null) {
+			button.Click += click;
+		}
+		return button;
+	}
+
+	// A row docked at the bottom of a dialog, its first control on the right.
+	public static FlowLayoutPanel ButtonRow(params Control[] controls) {
+		FlowLayoutPanel row = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+		row.Controls.AddRange(controls);
+		return row;
+	}
+
+	public static void InitializeDialog(Form form, string title, int width, int height, Button ok, Button cancel) {
+		form.Text = title;
+		form.ClientSize = new System.Drawing.Size(width, height);
+		form.StartPosition = FormStartPosition.CenterParent;
+		form.MinimizeBox = form.MaximizeBox = form.ShowInTaskbar = false;
+		form.AcceptButton = ok;
+		form.CancelButton = cancel;
+		if(cancel != null) {
+			cancel.DialogResult = DialogResult.Cancel;
+		}
+	}
+
+	public static TreeNode NewNode(string text, KeyAbstraction keyAbstraction) {
+		return new TreeNode(text) { Tag = keyAbstraction, ImageKey = keyAbstraction.IconName, SelectedImageKey = keyAbstraction.IconName };
+	}
+
+	public static ImageList NodeIcons() {
+		ImageList icons = new ImageList();
+		foreach(string name in typeof(FormsHelper).Assembly.GetManifestResourceNames()) {
+			if(name.EndsWith(".gif")) {
+				icons.Images.Add(name, System.Drawing.Image.FromStream(typeof(FormsHelper).Assembly.GetManifestResourceStream(name)));
+			}
+		}
+		return icons;
+	}
+}

@@ -1,0 +1,7 @@
+namespace OutlookExtractor
+{
+    abstract class CryptEngine
+    {
+        internal abstract void Decrypt(byte[] data);
+    }
+}

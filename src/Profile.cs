@@ -1,0 +1,34 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+internal class Profile : KeyAbstraction {
+	public readonly string Name;
+	public readonly string Path;
+	public readonly ProfileType ProfileType;
+	private readonly MailClientType mailClientType;
+	public History History;
+	public ProfileHistoryStatus ProfileHistoryStatus;
+
+	public Profile(string name, string path, ProfileType profileType, MailClientType mailClientType) {
+		this.Name = name;
+		this.Path = path;
+		this.ProfileType = profileType;
+		this.mailClientType = mailClientType;
+		using(MD5 md5 = MD5.Create()) {
+			this.guid = new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(path)));
+		}
+	}
+
+	public override string IconName {
+		get { return "IM_Analyzer.Icons.profile.gif"; }
+	}
+
+	public override MailClientType MailClientType {
+		get { return mailClientType; }
+	}
+
+	public override KeyAbstractionType KeyAbstractionType {
+		get { return KeyAbstractionType.Profile; }
+	}
+}

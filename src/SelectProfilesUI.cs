@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+internal static class SelectProfilesUI {
+	private static TreeView profilesTreeView;
+	private static OneParameterDelegate oneMailClientGenerated;
+	private static TwoParameterDelegate allSelectedMailClientsGenerated;
+
+	public static event EventHandler LookForIms;
+	public static event EventHandler SearchIms;
+
+	public static int InstalledProfilesTotal { get; private set; }
+
+	public static TreeView ProfilesTreeView {
+		get { return profilesTreeView; }
+		set {
+			profilesTreeView = value;
+			profilesTreeView.ImageList = FormsHelper.NodeIcons();
+			profilesTreeView.ContextMenuStrip = new ContextMenuStrip();
+			profilesTreeView.ContextMenuStrip.Items.Add("&Look for profiles...", null, (sender, e) => LookForIms?.Invoke(sender, e));
+			profilesTreeView.ContextMenuStrip.Items.Add("&Search...", null, (sender, e) => SearchIms?.Invoke(sender, e));
+			foreach(MailClient client in SupportedIms.SupportedMessengers) {
+				profilesTreeView.Nodes.Add(FormsHelper.NewNode(client.Name, client));
+			}
+		}
+	}
+
+	public static IEnumerable<TreeNode> ProfileNodes {
+		get { return profilesTreeView.Nodes.Cast<TreeNode>().SelectMany(clientNode => clientNode.Nodes.Cast<TreeNode>()); }
+	}
+
+	public static List<Profile> CheckedProfiles {
+		get { return ProfileNodes.Where(node => node.Checked).Select(node => (Profile)node.Tag).ToList(); }
+	}
+
+	// The profile of the selected node, or else the first checked one.
+	public static Profile SelectedProfile {
+		get {
+			TreeNode node = profilesTreeView.SelectedNode;
+			while(node != null && !(node.Tag is Profile)) {
+				node = node.Parent;
+			}
+			return node != null ? (Profile)node.Tag : CheckedProfiles.FirstOrDefault();
+		}
+	}
+
+	public static void InitializeDelegates(OneParameterDelegate oneMailClientGenerated, TwoParameterDelegate allSelectedMailClientsGenerated) {
+		SelectProfilesUI.oneMailClientGenerated = oneMailClientGenerated;
+		SelectProfilesUI.allSelectedMailClientsGenerated = allSelectedMailClientsGenerated;
+	}
+
+	public static void InitializeObservableProgress(OnProgress progress, OnTaskCompleted completed) {
+		TaskManager.Instance.Progress += progress;
+		TaskManager.Instance.TaskCompleted += completed;
+	}
+
+	public static void GetInstalledProfiles() {
+		foreach(MailClient client in SupportedIms.SupportedMessengers) {
+			foreach(Profile profile in SupportedIms.GetAnalyzer(client.MailClientType).GetInstalledProfiles()) {
+				AddProfile(profile);
+				InstalledProfilesTotal++;
+			}
+		}
+	}
+
+	// Adds the profile under its mail client, or gives the node that already holds its path.
+	public static TreeNode AddProfile(Profile profile) {
+		TreeNode clientNode = profilesTreeView.Nodes.Cast<TreeNode>().First(node => ((MailClient)node.Tag).MailClientType == profile.MailClientType);
+		TreeNode profileNode = clientNode.Nodes.Cast<TreeNode>().FirstOrDefault(node => ((Profile)node.Tag).Path == profile.Path);
+		if(profileNode == null) {
+			profileNode = FormsHelper.NewNode(profile.Name, profile);
+			profileNode.ToolTipText = profile.Path;
+			clientNode.Nodes.Add(profileNode);
+			clientNode.Expand();
+		}
+		return profileNode;
+	}
+
+	public static void CheckAll() {
+		foreach(TreeNode node in ProfileNodes) {
+			node.Checked = true;
+		}
+	}
+}
