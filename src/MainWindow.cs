@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 
 internal sealed class MainWindow : System.Windows.Forms.Form
 {
@@ -50,6 +56,221 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         MediumImp_Attach,
         HightImp_Attach
     }
+
+    public MainWindow(IEnumerable<Profile> profiles, Profile selectedProfile)
+    {
+        InitializeComponent();
+        installedImsNode = AddTopLevel("Installed profiles", installedImsNodeName, TopLevelType.InstalledProfiles);
+        searchImsNode = AddTopLevel("Found profiles", searchImsNodeName, TopLevelType.FoundProfiles);
+        foreach (Profile profile in profiles)
+        {
+            TreeNode node = AddProfile(profile);
+            if (profile == selectedProfile)
+                treeView.SelectedNode = node;
+        }
+    }
+
+    private TreeNode AddTopLevel(string text, string name, TopLevelType topLevelType)
+    {
+        TreeNode node = FormsHelper.NewNode(text, new TopLevel(topLevelType));
+        node.Name = name;
+        treeView.Nodes.Add(node);
+        return node;
+    }
+
+    private TreeNode AddProfile(Profile profile)
+    {
+        TreeNode node = FormsHelper.NewNode(profile.Name, profile);
+        node.ToolTipText = profile.Path;
+        (profile.ProfileType == ProfileType.FoundProfile ? searchImsNode : installedImsNode).Nodes.Add(node);
+        node.Parent.Expand();
+        return node;
+    }
+
+    private void OnOpenProfile(object sender, EventArgs e)
+    {
+    }
+
+    private void OnLookForIms(object sender, EventArgs e)
+    {
+    }
+
+    private void OnSearch(object sender, EventArgs e)
+    {
+    }
+
+    private void OnSortFilterOptions(object sender, EventArgs e)
+    {
+    }
+
+    private void OnRegister(object sender, EventArgs e)
+    {
+    }
+
+    private TreeNode ProfileNode
+    {
+        get
+        {
+            TreeNode node = treeView.SelectedNode;
+            while (node != null && !(node.Tag is Profile))
+                node = node.Parent;
+            return node;
+        }
+    }
+
+    private Mail SelectedMail
+    {
+        get { return listMessages.SelectedItems.Count > 0 ? (Mail)listMessages.SelectedItems[0].Tag : null; }
+    }
+
+    private void OnNodeSelected(object sender, TreeViewEventArgs e)
+    {
+        Profile profile = e.Node.Tag as Profile;
+        if (profile != null && profile.History == null)
+            ReadHistory(e.Node);
+        ShowMails();
+    }
+
+    private void ReadHistory(TreeNode profileNode)
+    {
+        Profile profile = (Profile)profileNode.Tag;
+        Cursor = Cursors.WaitCursor;
+        try
+        {
+            InstalledProfilesImplementation.ReadHistory(profile, delegate(string operationName, int percents)
+            {
+                statusLine.Text = operationName;
+                statusProgressBar.Value = Math.Max(0, Math.Min(100, percents));
+                statusStrip1.Refresh();
+            });
+        }
+        catch (Exception e)
+        {
+            ShowErrorForm.InvokeShowErrorFormViaException(e);
+        }
+        Cursor = Cursors.Default;
+        statusLine.Text = "Ready";
+        statusProgressBar.Value = 0;
+        ShowFolders(profileNode);
+    }
+
+    private void ShowFolders(TreeNode profileNode)
+    {
+        profileNode.Nodes.Clear();
+        Profile profile = (Profile)profileNode.Tag;
+        if (profile.History != null)
+            AddFolders(profileNode.Nodes, profile.Guid, profile.History.RootFolder.Folders);
+        profileNode.Expand();
+    }
+
+    private static void AddFolders(TreeNodeCollection nodes, Guid profileGuid, IEnumerable<MailFolder> folders)
+    {
+        foreach (MailFolder folder in SortFilterManager.Instance.FoldersToShow(profileGuid, folders))
+            AddFolders(nodes[nodes.Add(FormsHelper.NewNode(folder.Name, folder))].Nodes, profileGuid, folder.Folders);
+    }
+
+    private void ShowMails()
+    {
+        listMessages.Items.Clear();
+        MailFolder folder = treeView.SelectedNode == null ? null : treeView.SelectedNode.Tag as MailFolder;
+        if (folder != null)
+            listMessages.Items.AddRange(SortedMails(folder).Select(mail => new ListViewItem(new[] { mail.ImportanceLevel.ToString(), mail.Date.ToString(), mail.Sender, mail.Receiver, mail.Subject }, mail.IconName) { Tag = mail, Font = MailFont(mail) }).ToArray());
+        ShowMail();
+    }
+
+    private static List<Mail> SortedMails(MailFolder folder)
+    {
+        List<Mail> mails = new List<Mail>(folder.Mails);
+        mails.Sort();
+        return mails;
+    }
+
+    private Font MailFont(Mail mail)
+    {
+        return mail.Bookmarked ? new Font(listMessages.Font, FontStyle.Bold) : listMessages.Font;
+    }
+
+    private void ShowMail()
+    {
+        Mail mail = SelectedMail;
+        richMessage.Text = mail == null ? "" : mail.PlainText ?? UnquoteHelper.RemoveTags(mail.HTMLText);
+        propertyGrid.SelectedObject = mail == null ? null : new MailProperties(mail);
+    }
+
+    private void OnColumnClick(object sender, ColumnClickEventArgs e)
+    {
+        // Ascending by the column's ColumnType first, descending on a second click.
+        MailSortType ascending = (MailSortType)((int)(ColumnType)e.Column * 2);
+        Mail.SortType = Mail.SortType == ascending ? ascending + 1 : ascending;
+        ShowMails();
+    }
+
+    private void OnBookmark(object sender, EventArgs e)
+    {
+        if (SelectedMail == null)
+            return;
+        SelectedMail.Bookmarked = !SelectedMail.Bookmarked;
+        listMessages.SelectedItems[0].Font = MailFont(SelectedMail);
+    }
+
+    // Selects the next (step 1) or previous (step -1) bookmarked mail in the folder, or in all folders of the profile.
+    private void MoveToBookmark(int step, bool global)
+    {
+        TreeNode folderNode = treeView.SelectedNode;
+        if (folderNode == null || !(folderNode.Tag is MailFolder))
+            return;
+        List<TreeNode> folderNodes = global ? Descendants(ProfileNode).Where(node => node.Tag is MailFolder).ToList() : new List<TreeNode> { folderNode };
+        int mailIndex = listMessages.SelectedIndices.Count > 0 ? listMessages.SelectedIndices[0] : (step > 0 ? -1 : listMessages.Items.Count);
+        for (int folderIndex = folderNodes.IndexOf(folderNode); folderIndex >= 0 && folderIndex < folderNodes.Count; folderIndex += step)
+        {
+            List<Mail> mails = SortedMails((MailFolder)folderNodes[folderIndex].Tag);
+            if (folderNodes[folderIndex] != folderNode)
+                mailIndex = step > 0 ? -1 : mails.Count;
+            for (mailIndex += step; mailIndex >= 0 && mailIndex < mails.Count; mailIndex += step)
+            {
+                if (mails[mailIndex].Bookmarked)
+                {
+                    treeView.SelectedNode = folderNodes[folderIndex];
+                    listMessages.Items[mailIndex].Selected = true;
+                    listMessages.Items[mailIndex].EnsureVisible();
+                    return;
+                }
+            }
+        }
+    }
+
+    private static IEnumerable<TreeNode> Descendants(TreeNode node)
+    {
+        return node.Nodes.Cast<TreeNode>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+    }
+
+    private void OnPrint(object sender, EventArgs e)
+    {
+        string text = richMessage.Text;
+        PrintDocument document = new PrintDocument();
+        document.PrintPage += delegate(object printSender, PrintPageEventArgs page)
+        {
+            int characters, lines;
+            page.Graphics.MeasureString(text, richMessage.Font, page.MarginBounds.Size, StringFormat.GenericDefault, out characters, out lines);
+            page.Graphics.DrawString(text, richMessage.Font, Brushes.Black, page.MarginBounds, StringFormat.GenericDefault);
+            text = text.Substring(characters);
+            page.HasMorePages = text.Length > 0;
+        };
+        using (PrintDialog dialog = new PrintDialog { Document = document, UseEXDialog = true })
+        {
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                document.Print();
+        }
+    }
+
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    {
+        if (keyData != Keys.F1)
+            return base.ProcessCmdKey(ref msg, keyData);
+        HelpHelper.ShowHelp(this, treeView.Focused ? HelpHelper.IDH_MESSENGERS_TREE : HelpHelper.IDH_MAIN_WINDOW);
+        return true;
+    }
+
     #region .NET designer generated code
 
     /// <summary>
@@ -114,6 +335,93 @@ internal sealed class MainWindow : System.Windows.Forms.Form
     private System.Windows.Forms.RichTextBox richMessage;
     private System.Windows.Forms.TabPage propertiesTab;
     private System.Windows.Forms.PropertyGrid propertyGrid;
+
+
+    private void InitializeComponent()
+    {
+        components = new System.ComponentModel.Container();
+        Func<string, EventHandler, ToolStripMenuItem> item = (text, click) => new ToolStripMenuItem(text, null, click);
+        openProfileToolStripMenuItem = item("&Open profile...", OnOpenProfile);
+        menuSearchIms = item("&Look for profiles...", OnLookForIms);
+        menuProfileReadHistory = item("&Read history again", delegate { if (ProfileNode != null) { ((Profile)ProfileNode.Tag).History = null; ReadHistory(ProfileNode); } });
+        toolStripSeparator = new ToolStripSeparator();
+        toolStripSeparator1 = new ToolStripSeparator();
+        exitToolStripMenuItem = item("E&xit", delegate { Close(); });
+        fileToolStripMenuItem = new ToolStripMenuItem("&File", null, openProfileToolStripMenuItem, menuSearchIms, toolStripSeparator1, menuProfileReadHistory, toolStripSeparator, exitToolStripMenuItem);
+        menuSearch = item("&Search...", OnSearch);
+        editMenu = new ToolStripMenuItem("&Edit", null, menuSearch);
+        optionsToolStripMenuItem = item("&Sort and filter folders...", OnSortFilterOptions);
+        toolsToolStripMenuItem = new ToolStripMenuItem("&Tools", null, optionsToolStripMenuItem);
+        helpMenuItem = item("&Help", delegate { HelpHelper.ShowHelp(this, HelpHelper.IDH_MAIN_WINDOW); });
+        registerToolStripMenuItem = item("&Register...", OnRegister);
+        toolStripMenuItem1 = new ToolStripSeparator();
+        aboutToolStripMenuItem = item("&About...", delegate { using (WelcomeForm welcome = new WelcomeForm()) welcome.ShowDialog(this); });
+        helpToolStripMenuItem = new ToolStripMenuItem("&Help", null, helpMenuItem, registerToolStripMenuItem, toolStripMenuItem1, aboutToolStripMenuItem);
+        menuStrip1 = new MenuStrip();
+        menuStrip1.Items.AddRange(new ToolStripItem[] { fileToolStripMenuItem, editMenu, toolsToolStripMenuItem, helpToolStripMenuItem });
+
+        printButton = new ToolStripButton("Print", null, OnPrint);
+        toolStripSeparator6 = new ToolStripSeparator();
+        copyUinButton = new ToolStripButton("Copy sender", null, delegate { if (SelectedMail != null) Clipboard.SetText(SelectedMail.Sender); });
+        toolStripSeparator7 = new ToolStripSeparator();
+        helpToolStripButton = new ToolStripButton("Help", null, delegate { helpMenuItem.PerformClick(); });
+        toolStrip1 = new ToolStrip(printButton, toolStripSeparator6, copyUinButton, toolStripSeparator7, helpToolStripButton);
+
+        statusLine = new ToolStripStatusLabel("Ready") { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
+        statusProgressBar = new ToolStripProgressBar();
+        statusStrip1 = new StatusStrip();
+        statusStrip1.Items.AddRange(new ToolStripItem[] { statusLine, statusProgressBar });
+
+        imageListNodeIcons = FormsHelper.NodeIcons();
+        imageListInOut = FormsHelper.NodeIcons();
+        imageListOperations = new ImageList(components);
+        imageListRunningOperation = new ImageList(components);
+        treeView = new TreeView { Dock = DockStyle.Fill, HideSelection = false, ImageList = imageListNodeIcons, ShowNodeToolTips = true };
+        treeView.AfterSelect += OnNodeSelected;
+
+        columnImportance = new ColumnHeader { Text = "Importance", Width = 70 };
+        columnTime = new ColumnHeader { Text = "Time", Width = 130 };
+        columnSender = new ColumnHeader { Text = "Sender", Width = 160 };
+        columnReceiver = new ColumnHeader { Text = "Receiver", Width = 160 };
+        columnSubject = new ColumnHeader { Text = "Subject", Width = 240 };
+        menuBookmarkMessage = item("&Bookmark", OnBookmark);
+        menuNextBookmark = item("&Next bookmark", delegate { MoveToBookmark(1, false); });
+        menuPreviousBookmark = item("&Previous bookmark", delegate { MoveToBookmark(-1, false); });
+        menuGlobalBookmarkMessage = item("Bookmark (&global)", OnBookmark);
+        menuGlobalNextBookmark = item("Next bookmark in all &folders", delegate { MoveToBookmark(1, true); });
+        menuGlobalPreviousBookmark = item("Previous bookmark in all f&olders", delegate { MoveToBookmark(-1, true); });
+        messageContextMenu = new ContextMenuStrip(components);
+        messageContextMenu.Items.AddRange(new ToolStripItem[] { menuBookmarkMessage, menuNextBookmark, menuPreviousBookmark, new ToolStripSeparator(), menuGlobalBookmarkMessage, menuGlobalNextBookmark, menuGlobalPreviousBookmark });
+        listMessages = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false, MultiSelect = false, SmallImageList = imageListInOut, ContextMenuStrip = messageContextMenu };
+        listMessages.Columns.AddRange(new[] { columnImportance, columnTime, columnSender, columnReceiver, columnSubject });
+        listMessages.ColumnClick += OnColumnClick;
+        listMessages.SelectedIndexChanged += delegate { ShowMail(); };
+
+        messageSelectAll = item("Select &all", delegate { richMessage.SelectAll(); });
+        messageCopy = item("&Copy", delegate { richMessage.Copy(); });
+        messageTextContextMenu = new ContextMenuStrip(components);
+        messageTextContextMenu.Items.AddRange(new ToolStripItem[] { messageSelectAll, messageCopy });
+        richMessage = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, ContextMenuStrip = messageTextContextMenu };
+        propertyGrid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false };
+        mailTab = new TabPage("Mail");
+        mailTab.Controls.Add(richMessage);
+        propertiesTab = new TabPage("Properties");
+        propertiesTab.Controls.Add(propertyGrid);
+        tabControl1 = new TabControl { Dock = DockStyle.Fill };
+        tabControl1.TabPages.AddRange(new[] { mailTab, propertiesTab });
+
+        splitContainer2 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+        splitContainer2.Panel1.Controls.Add(listMessages);
+        splitContainer2.Panel2.Controls.Add(tabControl1);
+        splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
+        splitContainer1.Panel1.Controls.Add(treeView);
+        splitContainer1.Panel2.Controls.Add(splitContainer2);
+        Controls.AddRange(new Control[] { splitContainer1, toolStrip1, menuStrip1, statusStrip1 });
+        MainMenuStrip = menuStrip1;
+        ClientSize = new Size(900, 600);
+        Icon = _OutlookExpressOrMailExporter.Properties.Settings.Default.icon;
+        Text = ProductConstants.ProductName + " - history";
+    }
 
     [DllImport("Unmanaged.dll", EntryPoint = "RtlInterlockedPushListSList")]
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
@@ -194,6 +195,18 @@ namespace _OutlookExpressOrMailExporter {
 		}
 
 		private void OnViewHistory(object sender, EventArgs e) {
+			ShowHistoryWindow();
+		}
+
+		private global::MainWindow ShowHistoryWindow() {
+			Profile profile = SelectProfilesUI.SelectedProfile;
+			if(profile == null) {
+				MessageBox.Show(this, "Please select or check a profile first.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return null;
+			}
+			global::MainWindow historyWindow = new global::MainWindow(SelectProfilesUI.ProfileNodes.Select(node => (Profile)node.Tag), profile);
+			historyWindow.Show(this);
+			return historyWindow;
 		}
 
 		private void OnOptions(object sender, EventArgs e) {
