@@ -28,7 +28,8 @@ internal abstract class BaseAnalyzer : MailAnalyzer {
 			foreach(string candidate in candidates.Where(PathLooksLikeProfile)) {
 				found.Add(new ImsSearchResult(CreateProfile(candidate, ProfileType.FoundProfile), Empirics, warnings));
 			}
-			foreach(string subFolder in Directory.GetDirectories(folder)) {
+			// Links are not followed: one that leads back up would never end.
+			foreach(string subFolder in Directory.GetDirectories(folder).Where(subFolder => (File.GetAttributes(subFolder) & FileAttributes.ReparsePoint) == 0)) {
 				SearchFolder(subFolder, found, warnings);
 			}
 		}

@@ -29,6 +29,25 @@ internal static class FormsHelper {
 		}
 	}
 
+	// Closes the dialog with OK, or shows why not and keeps it open.
+	public static void CloseUnlessRefused(Form form, string refusal) {
+		if(refusal == null) {
+			form.DialogResult = DialogResult.OK;
+		}
+		else {
+			MessageBox.Show(form, refusal, form.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+		}
+	}
+
+	// A group box whose controls flow from top to bottom.
+	public static GroupBox Group(string text, params Control[] controls) {
+		FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true };
+		flow.Controls.AddRange(controls);
+		GroupBox group = new GroupBox { Text = text, Dock = DockStyle.Top, AutoSize = true };
+		group.Controls.Add(flow);
+		return group;
+	}
+
 	public static TreeNode NewNode(string text, KeyAbstraction keyAbstraction) {
 		return new TreeNode(text) { Tag = keyAbstraction, ImageKey = keyAbstraction.IconName, SelectedImageKey = keyAbstraction.IconName };
 	}

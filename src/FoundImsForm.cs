@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -14,5 +16,36 @@ internal class FoundImsForm : Form {
 	private Button btSelectAll;
 	private ImageList imageMessengers;
 	private IList<ImsSearchResult> imsSearchResultList;
-	public readonly IList<Profile> ProfilesToAdd;
+	public readonly IList<Profile> ProfilesToAdd = new List<Profile>();
+
+	public FoundImsForm(IList<ImsSearchResult> imsSearchResultList) {
+		this.imsSearchResultList = imsSearchResultList;
+		label1 = new Label { Dock = DockStyle.Top, Text = "Profiles found (check the ones to add):" };
+		listProfiles = new ListView { Dock = DockStyle.Fill, View = View.List, CheckBoxes = true, MultiSelect = false, HideSelection = false, SmallImageList = imageMessengers = FormsHelper.NodeIcons() };
+		foreach(ImsSearchResult result in imsSearchResultList) {
+			listProfiles.Items.Add(new ListViewItem(result.Profile.Path, new MailClient(result.Profile.MailClientType).IconName) { Tag = result, Checked = true });
+		}
+		listProfiles.SelectedIndexChanged += delegate {
+			tbEmpirics.Text = listProfiles.SelectedItems.Count == 0 ? "" : string.Join(Environment.NewLine, ((ImsSearchResult)listProfiles.SelectedItems[0].Tag).EmpiricsUsed.Concat(((ImsSearchResult)listProfiles.SelectedItems[0].Tag).Warnings));
+		};
+		label2 = new Label { Dock = DockStyle.Bottom, Text = "Why it was taken, and warnings:" };
+		tbEmpirics = new TextBox { Dock = DockStyle.Bottom, Height = 80, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both };
+		btSelectAll = FormsHelper.Button("Select &all", delegate { CheckAll(true); });
+		btSelectNone = FormsHelper.Button("Select &none", delegate { CheckAll(false); });
+		btOK = FormsHelper.Button("OK", delegate {
+			foreach(ListViewItem item in listProfiles.CheckedItems) {
+				ProfilesToAdd.Add(((ImsSearchResult)item.Tag).Profile);
+			}
+			DialogResult = DialogResult.OK;
+		});
+		brCancel = FormsHelper.Button("Cancel", null);
+		Controls.AddRange(new Control[] { listProfiles, label1, label2, tbEmpirics, FormsHelper.ButtonRow(brCancel, btOK, btSelectNone, btSelectAll) });
+		FormsHelper.InitializeDialog(this, "Found profiles", 480, 360, btOK, brCancel);
+	}
+
+	private void CheckAll(bool isChecked) {
+		foreach(ListViewItem item in listProfiles.Items) {
+			item.Checked = isChecked;
+		}
+	}
 }

@@ -89,10 +89,14 @@ internal sealed class MainWindow : System.Windows.Forms.Form
 
     private void OnOpenProfile(object sender, EventArgs e)
     {
+        Profile profile = OpenProfileForm.Ask(this);
+        if (profile != null)
+            treeView.SelectedNode = AddProfile((Profile)SelectProfilesUI.AddProfile(profile).Tag);
     }
 
     private void OnLookForIms(object sender, EventArgs e)
     {
+        SelectProfilesUI.LookForProfiles(this, profile => AddProfile(profile));
     }
 
     private void OnSearch(object sender, EventArgs e)
@@ -101,10 +105,26 @@ internal sealed class MainWindow : System.Windows.Forms.Form
 
     private void OnSortFilterOptions(object sender, EventArgs e)
     {
+        TreeNode profileNode = ProfileNode;
+        if (profileNode == null)
+        {
+            MessageBox.Show(this, "Please select a profile first.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return;
+        }
+        Guid profileGuid = ((Profile)profileNode.Tag).Guid;
+        using (SortFilterOptionsForm form = new SortFilterOptionsForm(SortFilterManager.Instance.GetOptions(profileGuid)))
+        {
+            if (form.ShowDialog(this) != DialogResult.OK)
+                return;
+            SortFilterManager.Instance.SetOptions(profileGuid, form.ChosenOptions);
+            ShowFolders(profileNode);
+        }
     }
 
     private void OnRegister(object sender, EventArgs e)
     {
+        using (RegisterForm form = new RegisterForm(RegisterForm.ShowCancel.ShowCancel))
+            form.ShowDialog(this);
     }
 
     private TreeNode ProfileNode
@@ -180,9 +200,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
 
     private static List<Mail> SortedMails(MailFolder folder)
     {
-        List<Mail> mails = new List<Mail>(folder.Mails);
-        mails.Sort();
-        return mails;
+        return folder.Mails.OrderBy(mail => mail).ToList();
     }
 
     private Font MailFont(Mail mail)

@@ -78,6 +78,38 @@ internal static class SelectProfilesUI {
 		return profileNode;
 	}
 
+	// Asks where to look, looks there on the task manager's thread, and adds the profiles chosen among those found.
+	public static void LookForProfiles(Form owner, Action<Profile> profileAdded) {
+		SearchImsTask task;
+		using(SearchImsForm form = new SearchImsForm(profilesTreeView.SelectedNode?.Tag as MailClient)) {
+			if(form.ShowDialog(owner) != DialogResult.OK) {
+				return;
+			}
+			task = new SearchImsTask(form.SearchImsOptions);
+		}
+		task.TaskCompleted += delegate {
+			owner.BeginInvoke(new MethodInvoker(delegate {
+				List<ImsSearchResult> found;
+				if(!SearchManager.Instance.FoundIms.TryGetValue(task.Guid, out found)) {
+					return;
+				}
+				if(found.Count == 0) {
+					MessageBox.Show(owner, "No profiles were found there.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
+				}
+				using(FoundImsForm foundForm = new FoundImsForm(found)) {
+					if(foundForm.ShowDialog(owner) == DialogResult.OK) {
+						foreach(Profile profile in foundForm.ProfilesToAdd) {
+							AddProfile(profile);
+							profileAdded?.Invoke(profile);
+						}
+					}
+				}
+			}));
+		};
+		TaskManager.Instance.RegisterTask(task);
+	}
+
 	public static void CheckAll() {
 		foreach(TreeNode node in ProfileNodes) {
 			node.Checked = true;

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -45,5 +46,35 @@ internal sealed class SortFilterOptionsForm : Form
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get { return chosenOptions; }
+	}
+
+	public SortFilterOptionsForm(SortFilterOptions options)
+	{
+		this.options = options;
+		Func<string, bool, RadioButton> radio = (text, isChecked) => new RadioButton { Text = text, Checked = isChecked, AutoSize = true };
+		rbSortNone = radio("&Not sorted", options.SortMode == SortMode.None);
+		rbSortByNick = radio("By &name", options.SortMode == SortMode.ByNick);
+		rbSortByUin = radio("By number of &mails", options.SortMode == SortMode.ByUin);
+		rbSortByLastName = radio("By date of the &newest mail", options.SortMode == SortMode.ByLastName);
+		rbFilterNone = radio("&All folders", options.FilterMode == FilterMode.None);
+		rbFilterByFirstLetter = radio("Folders whose name starts with one of the &letters:", options.FilterMode == FilterMode.ByFirstLetters);
+		tbFirstFilterLetters = new TextBox { Text = options.FirstLetters };
+		rbFilterByHistoryAbsense = radio("Only folders &with mails", options.FilterMode == FilterMode.ByHistoryAbsense);
+		groupBox1 = FormsHelper.Group("Sort folders", rbSortNone, rbSortByNick, rbSortByUin, rbSortByLastName);
+		groupBox2 = FormsHelper.Group("Show", rbFilterNone, rbFilterByFirstLetter, tbFirstFilterLetters, rbFilterByHistoryAbsense);
+		btOK = FormsHelper.Button("OK", delegate { FormsHelper.CloseUnlessRefused(this, Choose()); });
+		btCancel = FormsHelper.Button("Cancel", null);
+		Controls.AddRange(new Control[] { groupBox2, groupBox1, FormsHelper.ButtonRow(btCancel, btOK) });
+		FormsHelper.InitializeDialog(this, "Sort and filter folders", 340, 330, btOK, btCancel);
+	}
+
+	private string Choose()
+	{
+		FilterMode filterMode = rbFilterByFirstLetter.Checked ? FilterMode.ByFirstLetters : rbFilterByHistoryAbsense.Checked ? FilterMode.ByHistoryAbsense : FilterMode.None;
+		if (filterMode == FilterMode.ByFirstLetters && tbFirstFilterLetters.Text.Trim().Length == 0)
+			return "Please enter the letters the folder names start with.";
+		chosenOptions = new SortFilterOptions(rbSortByNick.Checked ? SortMode.ByNick : rbSortByUin.Checked ? SortMode.ByUin : rbSortByLastName.Checked ? SortMode.ByLastName : SortMode.None,
+			filterMode, tbFirstFilterLetters.Text.Trim());
+		return null;
 	}
 }

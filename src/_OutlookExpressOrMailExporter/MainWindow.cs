@@ -173,22 +173,25 @@ namespace _OutlookExpressOrMailExporter {
 
 		private void OnProfileSelectForMail() {
 			string path = ProfilePathTextbox.Text.Trim();
-			foreach(MailClient client in SupportedIms.SupportedMessengers) {
-				BaseAnalyzer analyzer = SupportedIms.GetAnalyzer(client.MailClientType);
-				if(path.Length > 0 && analyzer.PathLooksLikeProfile(path)) {
-					profilesTreeView.SelectedNode = SelectProfilesUI.AddProfile(analyzer.CreateProfile(path, ProfileType.OpenedProfile));
-					Settings.Default.LastLoadedProfilePath = path;
-					Settings.Default.Save();
-					return;
-				}
+			Profile profile = SupportedIms.OpenProfile(path, null);
+			if(profile == null) {
+				MessageBox.Show(this, "\"" + path + "\" is neither an Outlook Express profile folder nor an Outlook data file.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
 			}
-			MessageBox.Show(this, "\"" + path + "\" is neither an Outlook Express profile folder nor an Outlook data file.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			profilesTreeView.SelectedNode = SelectProfilesUI.AddProfile(profile);
+			Settings.Default.LastLoadedProfilePath = path;
+			Settings.Default.Save();
 		}
 
 		private void OnNewProfile(object sender, EventArgs e) {
+			Profile profile = OpenProfileForm.Ask(this);
+			if(profile != null) {
+				profilesTreeView.SelectedNode = SelectProfilesUI.AddProfile(profile);
+			}
 		}
 
 		private void OnLookForIms(object sender, EventArgs e) {
+			SelectProfilesUI.LookForProfiles(this, null);
 		}
 
 		private void OnSearchIms(object sender, EventArgs e) {

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+public class ProfileTests {
+	private static string NewFolder() {
+		return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "profiles-" + Guid.NewGuid())).FullName;
+	}
+
+	[Fact]
+	public void OpenedPathIsCheckedByEachClient() {
+		string folder = NewFolder(), pst = Path.Combine(folder, "mail.pst");
+		File.Copy("../../../../data/Inbox.dbx", Path.Combine(folder, "Inbox.dbx"));
+		File.WriteAllText(pst, "!BDN");
+		Assert.Equal(MailClientType.OutlookExpress, SupportedIms.OpenProfile(folder, null).MailClientType);
+		Assert.Equal(ProfileType.OpenedProfile, SupportedIms.OpenProfile(pst, MailClientType.Outlook).ProfileType);
+		Assert.Null(SupportedIms.OpenProfile(pst, MailClientType.OutlookExpress));
+		Assert.Null(SupportedIms.OpenProfile(Path.Combine(folder, "Inbox.dbx"), null));
+	}
+
+	[Fact]
+	public void LookingInAFolderFindsProfiles() {
+		string folder = NewFolder();
+		string identity = Directory.CreateDirectory(Path.Combine(folder, "Identities", "{1}", "Microsoft", "Outlook Express")).FullName;
+		File.Copy("../../../../data/Inbox.dbx", Path.Combine(identity, "Inbox.dbx"));
+		string deeper = Directory.CreateDirectory(Path.Combine(folder, "a", "b")).FullName;
+		File.WriteAllText(Path.Combine(deeper, "mail.pst"), "!BDN");
+		File.WriteAllText(Path.Combine(folder, "a", "fake.pst"), "not a pst");
+		SearchImsTask task = new SearchImsTask(new SearchImsOptions { SearchImsOptionsType = SearchImsOptionsType.SelectedFolder, SelectedFolder = folder,
+			ImTypesToSearch = new List<MailClientType> { MailClientType.OutlookExpress, MailClientType.Outlook } });
+		ManualResetEvent done = new ManualResetEvent(false);
+		task.TaskCompleted += () => done.Set();
+		TaskManager.Instance.RegisterTask(task);
+		Assert.True(done.WaitOne(10000));
+		List<ImsSearchResult> found = SearchManager.Instance.FoundIms[task.Guid];
+		Assert.Equal(new[] { identity, Path.Combine(deeper, "mail.pst") }, found.Select(result => result.Profile.Path));
+		Assert.All(found, result => Assert.Equal(ProfileType.FoundProfile, result.Profile.ProfileType));
+		Assert.Contains(".dbx", found[0].EmpiricsUsed.Single());
+	}
+
+	[Fact]
+	public void LookForFormRefusesNoClientAndMissingFolder() {
+		LastOptionsStorage<SearchImsOptions>.Save(new SearchImsOptions { ImTypesToSearch = new List<MailClientType>() });
+		Assert.Contains("mail client", new SearchImsForm(null).Check());
+		LastOptionsStorage<SearchImsOptions>.Save(new SearchImsOptions { ImTypesToSearch = new List<MailClientType> { MailClientType.Outlook },
+			SearchImsOptionsType = SearchImsOptionsType.SelectedFolder, SelectedFolder = "/no/such/folder" });
+		Assert.Contains("does not exist", new SearchImsForm(null).Check());
+	}
+
+	[Fact]
+	public void MadeUpRegistrationCodeIsRefused() {
+		RegisterForm form = new RegisterForm(RegisterForm.ShowCancel.ShowCancel);
+		Assert.Contains("enter", form.Check(" "));
+		Assert.Contains("not valid", form.Check("ABCD-1234-EFGH"));
+		Assert.True(EncryptedLicense.GetLicDataAndCompareTypes());
+	}
+}
