@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using Entities.Exceptions.Outlook;
 using Entities.Exceptions.General;
 using Microsoft.Win32;
+using OutlookExtractor;
 
 internal class OutlookAnalyzer:BaseAnalyzer
 {
@@ -81,6 +82,41 @@ internal class OutlookAnalyzer:BaseAnalyzer
 
     public override History GetHistory(Profile profile)
     {
-        throw new NotImplementedException();
+        currentProfile = profile;
+        profile.ProfileHistoryStatus = ProfileHistoryStatus.Failed;
+        History history = new History { MailFolders = new Dictionary<string, MailFolder>() };
+        ProfileHistoryStatus status = ProfileHistoryStatus.Success;
+        Stack<MailFolder> folders = new Stack<MailFolder>();
+        string dump = DumpFolder(profile);
+        int mails = 0;
+        PstFile pst = PstFileFactory.Open(profile.Path);
+        pst.progress += (percents, stage) => OnProgress(stage.ToString(), (int)percents);
+        pst.error += (message, e) => status = ProfileHistoryStatus.Errors;
+        using (pst.file)
+            pst.extract(mail =>
+            {
+                if (mail == null)
+                    folders.Pop();
+                else if (mail.Items.ContainsKey(ItemType.FolderName))
+                {
+                    MailFolder folder = new MailFolder(mail.Text(ItemType.FolderName), ClientType);
+                    history.MailFolders[string.Join("/", folders.Reverse().Select(f => f.Name).Concat(new[] { folder.Name }))] = folder;
+                    if (folders.Count == 0)
+                        history.RootFolder = folder;
+                    else
+                        folders.Peek().Folders.Add(folder);
+                    folders.Push(folder);
+                }
+                else
+                {
+                    string file = Path.Combine(dump, ++mails + ".olk");
+                    using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
+                        mail.Save(writer);
+                    folders.Peek().Mails.Add(new Mail(file, false, ClientType));
+                }
+            });
+        profile.ProfileHistoryStatus = status;
+        currentProfile = null;
+        return history;
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using Entities.Exceptions.Outlook;
 
 namespace OutlookExtractor
 {
@@ -8,7 +11,20 @@ namespace OutlookExtractor
         private const byte FILE_TYPE_32 = 0x0e; //14;
         private const byte FILE_TYPE_64 = 0x17; //23;
 
-        private static readonly byte[] PST_SIGNATURE;
+        private static readonly byte[] PST_SIGNATURE = { 0x21, 0x42, 0x44, 0x4E };
+
+        internal static PstFile Open(string path)
+        {
+            BinaryReader reader = new BinaryReader(File.OpenRead(path));
+            byte[] header = reader.ReadBytes(514);
+            byte type = header.Length == 514 && header.Take(4).SequenceEqual(PST_SIGNATURE) ? header[FILE_TYPE_OFFSET] : (byte)0;
+            PstFile pst = type == FILE_TYPE_64 ? new Pst64bitFile() : type == FILE_TYPE_32 || type == 15 ? new Pst32bitFile() : null;
+            string reason = pst == null ? "it is not an Outlook data file" : pst.open(reader, header) == PstFile.CryptType.STRONG_CRYPT ? "strong encryption is not supported" : null;
+            if (reason == null)
+                return pst;
+            reader.Close();
+            throw new PstFileException(path, reason);
+        }
     }
 
     class Pst32bitFile : PstFile
