@@ -29,24 +29,24 @@ internal class EMLMail : IMail {
 		}
 	}
 
-	public bool ReadReceipt { get { return message.Headers.Contains(HeaderId.DispositionNotificationTo); } }
-	public string Subject { get { return message.Subject; } }
-	public DateTime SenderDate { get { return message.Date.LocalDateTime; } }
-	public string OutlookSenderAddress { get { return message.From.Mailboxes.Select(m => m.Address).FirstOrDefault(); } }
-	public string OutlookRecipientName { get { return message.To.Select(m => m.Name).FirstOrDefault(); } }
-	public string Sender { get { return message.From.ToString(); } }
-	public string Topic { get { return message.Headers["Thread-Topic"]; } }
-	public string Receiver { get { return message.To.FirstOrDefault()?.ToString(); } }
-	public string EMailHeader { get { return string.Join(Environment.NewLine, message.Headers); } }
-	public string BCCAddress { get { return message.Bcc.ToString(); } }
-	public string CCAddress { get { return message.Cc.ToString(); } }
-	public string SendToAddress { get { return message.To.ToString(); } }
-	public DateTime Date { get { return message.Date.LocalDateTime; } }
-	public uint MessageSize { get { return messageSize; } }
-	public uint AttachmentSize { get { return (uint)attaches.Sum(a => (long)a.Size); } }
-	public string PlainText { get { return message.TextBody; } }
-	public string HTMLText { get { return message.HtmlBody; } }
-	public string ReturnPath { get { return message.Headers[HeaderId.ReturnPath]; } }
-	public string AttachmentFilename { get { return string.Join(", ", attaches.Select(a => a.FileName)); } }
-	public List<IAttachment> Attaches { get { return attaches; } }
+	public bool ReadReceipt => message.Headers.Contains(HeaderId.DispositionNotificationTo);
+	public string Subject => message.Subject;
+	public DateTime SenderDate => message.Date.LocalDateTime;
+	public string OutlookSenderAddress => message.From.Mailboxes.Select(m => m.Address).FirstOrDefault();
+	public string OutlookRecipientName => message.To.Select(m => m.Name).FirstOrDefault();
+	public string Sender => message.From.ToString();
+	public string Topic => message.Headers["Thread-Topic"];
+	public string Receiver => message.To.FirstOrDefault()?.ToString();
+	public string EMailHeader => string.Join(Environment.NewLine, message.Headers);
+	public string BCCAddress => message.Bcc.ToString();
+	public string CCAddress => message.Cc.ToString();
+	public string SendToAddress => message.To.ToString();
+	public DateTime Date => message.Date.LocalDateTime;
+	public uint MessageSize => messageSize;
+	public uint AttachmentSize => (uint)attaches.Sum(a => (long)a.Size);
+	public string PlainText => message.TextBody;
+	public string HTMLText => message.HtmlBody;
+	public string ReturnPath => message.Headers[HeaderId.ReturnPath];
+	public string AttachmentFilename => string.Join(", ", attaches.Select(a => a.FileName));
+	public List<IAttachment> Attaches => attaches;
 }

@@ -383,7 +383,8 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         copyUinButton = new ToolStripButton("Copy sender", null, delegate { if (SelectedMail != null) Clipboard.SetText(SelectedMail.Sender); });
         toolStripSeparator7 = new ToolStripSeparator();
         helpToolStripButton = new ToolStripButton("Help", null, delegate { helpMenuItem.PerformClick(); });
-        toolStrip1 = new ToolStrip(printButton, toolStripSeparator6, copyUinButton, toolStripSeparator7, helpToolStripButton);
+        toolStrip1 = new ToolStrip();
+        toolStrip1.Items.AddRange(new ToolStripItem[] { printButton, toolStripSeparator6, copyUinButton, toolStripSeparator7, helpToolStripButton });
 
         statusLine = new ToolStripStatusLabel("Ready") { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
         statusProgressBar = new ToolStripProgressBar();
@@ -397,11 +398,6 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         treeView = new TreeView { Dock = DockStyle.Fill, HideSelection = false, ImageList = imageListNodeIcons, ShowNodeToolTips = true };
         treeView.AfterSelect += OnNodeSelected;
 
-        columnImportance = new ColumnHeader { Text = "Importance", Width = 70 };
-        columnTime = new ColumnHeader { Text = "Time", Width = 130 };
-        columnSender = new ColumnHeader { Text = "Sender", Width = 160 };
-        columnReceiver = new ColumnHeader { Text = "Receiver", Width = 160 };
-        columnSubject = new ColumnHeader { Text = "Subject", Width = 240 };
         menuBookmarkMessage = item("&Bookmark", OnBookmark);
         menuNextBookmark = item("&Next bookmark", delegate { MoveToBookmark(1, false); });
         menuPreviousBookmark = item("&Previous bookmark", delegate { MoveToBookmark(-1, false); });
@@ -411,7 +407,11 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         messageContextMenu = new ContextMenuStrip(components);
         messageContextMenu.Items.AddRange(new ToolStripItem[] { menuBookmarkMessage, menuNextBookmark, menuPreviousBookmark, new ToolStripSeparator(), menuGlobalBookmarkMessage, menuGlobalNextBookmark, menuGlobalPreviousBookmark });
         listMessages = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false, MultiSelect = false, SmallImageList = imageListInOut, ContextMenuStrip = messageContextMenu };
-        listMessages.Columns.AddRange(new[] { columnImportance, columnTime, columnSender, columnReceiver, columnSubject });
+        columnImportance = listMessages.Columns.Add("Importance", 70);
+        columnTime = listMessages.Columns.Add("Time", 130);
+        columnSender = listMessages.Columns.Add("Sender", 160);
+        columnReceiver = listMessages.Columns.Add("Receiver", 160);
+        columnSubject = listMessages.Columns.Add("Subject", 240);
         listMessages.ColumnClick += OnColumnClick;
         listMessages.SelectedIndexChanged += delegate { ShowMail(); };
 
@@ -431,13 +431,13 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         splitContainer2 = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
         splitContainer2.Panel1.Controls.Add(listMessages);
         splitContainer2.Panel2.Controls.Add(tabControl1);
-        splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
+        splitContainer1 = new SplitContainer { Dock = DockStyle.Fill };
         splitContainer1.Panel1.Controls.Add(treeView);
         splitContainer1.Panel2.Controls.Add(splitContainer2);
         Controls.AddRange(new Control[] { splitContainer1, toolStrip1, menuStrip1, statusStrip1 });
         MainMenuStrip = menuStrip1;
         ClientSize = new Size(900, 600);
-        Icon = _OutlookExpressOrMailExporter.Properties.Settings.Default.icon;
+        splitContainer1.SplitterDistance = 220;
         Text = ProductConstants.ProductName + " - history";
     }
 

@@ -11,32 +11,21 @@ namespace OutlookExtractor
         internal readonly Dictionary<ItemType, Item> Items = new Dictionary<ItemType, Item>();
         internal readonly List<OutlookMail> Attachments = new List<OutlookMail>();
 
-        internal string Text(ItemType type)
-        {
-            Item item;
-            if (!Items.TryGetValue(type, out item) || item.data == null)
-                return null;
-            string text = item.ref_type == ReferenceType.UnicodeString ? Encoding.Unicode.GetString(item.data) : Encoding.Default.GetString(item.data);
-            return text.TrimEnd('\0');
-        }
-
-        internal uint Number(ItemType type)
-        {
-            Item item;
-            return Items.TryGetValue(type, out item) && item.data != null && item.data.Length >= 4 ? BitConverter.ToUInt32(item.data, 0) : 0;
-        }
-
-        internal DateTime Date(ItemType type)
-        {
-            Item item;
-            return Items.TryGetValue(type, out item) && item.data != null && item.data.Length >= 8 ? DateTime.FromFileTime(BitConverter.ToInt64(item.data, 0)) : DateTime.MinValue;
-        }
-
         internal byte[] Data(ItemType type)
         {
             Item item;
             return Items.TryGetValue(type, out item) ? item.data : null;
         }
+
+        internal string Text(ItemType type)
+        {
+            byte[] data = Data(type);
+            return data == null ? null : (Items[type].ref_type == ReferenceType.UnicodeString ? Encoding.Unicode : Encoding.Default).GetString(data).TrimEnd('\0');
+        }
+
+        internal uint Number(ItemType type) => Data(type)?.Length >= 4 ? BitConverter.ToUInt32(Data(type), 0) : 0;
+
+        internal DateTime Date(ItemType type) => Data(type)?.Length >= 8 ? DateTime.FromFileTime(BitConverter.ToInt64(Data(type), 0)) : DateTime.MinValue;
 
         internal void Save(BinaryWriter writer)
         {

@@ -43,25 +43,25 @@ namespace OutlookExtractor
         private const int NODE1_NODE_LEVEL_OFFSET = 499;
         private const int NODE2_NODE_LEVEL_OFFSET = 499;
 
-        protected override CryptType getCryptType(byte[] data) { return (CryptType)data[CRYPT_TYPE_OFFSET]; }
-        protected override ulong fileSize(byte[] data) { return BitConverter.ToUInt32(data, TOTAL_FILE_SIZE_OFFSET); }
-        protected override ulong index1start(byte[] data) { return BitConverter.ToUInt32(data, INDEX1_OFFSET); }
-        protected override ulong index2start(byte[] data) { return BitConverter.ToUInt32(data, INDEX2_OFFSET); }
-        internal override ulong convert(byte[] bytes, ulong offset) { return BitConverter.ToUInt32(bytes, (int)offset); }
-        internal override uint convert_half(byte[] bytes, ulong offset) { return BitConverter.ToUInt16(bytes, (int)offset); }
-        internal override byte node1itemcount(byte[] data) { return data[NODE1_ITEM_COUNT_OFFSET]; }
-        internal override byte node2itemcount(byte[] data) { return data[NODE2_ITEM_COUNT_OFFSET]; }
-        internal override byte item1CountMax(byte[] data) { return data[NODE1_ITEM_COUNT_OFFSET + 1]; }
-        internal override byte item2CountMax(byte[] data) { return data[NODE2_ITEM_COUNT_OFFSET + 1]; }
-        internal override Tree.NodeLevel node1nodelevel(byte[] data) { return (Tree.NodeLevel)data[NODE1_NODE_LEVEL_OFFSET]; }
-        internal override Tree.NodeLevel node2nodelevel(byte[] data) { return (Tree.NodeLevel)data[NODE2_NODE_LEVEL_OFFSET]; }
+        protected override CryptType getCryptType(byte[] data) => (CryptType)data[CRYPT_TYPE_OFFSET];
+        protected override ulong fileSize(byte[] data) => BitConverter.ToUInt32(data, TOTAL_FILE_SIZE_OFFSET);
+        protected override ulong index1start(byte[] data) => BitConverter.ToUInt32(data, INDEX1_OFFSET);
+        protected override ulong index2start(byte[] data) => BitConverter.ToUInt32(data, INDEX2_OFFSET);
+        internal override ulong convert(byte[] bytes, ulong offset) => BitConverter.ToUInt32(bytes, (int)offset);
+        internal override uint convert_half(byte[] bytes, ulong offset) => BitConverter.ToUInt16(bytes, (int)offset);
+        internal override byte node1itemcount(byte[] data) => data[NODE1_ITEM_COUNT_OFFSET];
+        internal override byte node2itemcount(byte[] data) => data[NODE2_ITEM_COUNT_OFFSET];
+        internal override byte item1CountMax(byte[] data) => data[NODE1_ITEM_COUNT_OFFSET + 1];
+        internal override byte item2CountMax(byte[] data) => data[NODE2_ITEM_COUNT_OFFSET + 1];
+        internal override Tree.NodeLevel node1nodelevel(byte[] data) => (Tree.NodeLevel)data[NODE1_NODE_LEVEL_OFFSET];
+        internal override Tree.NodeLevel node2nodelevel(byte[] data) => (Tree.NodeLevel)data[NODE2_NODE_LEVEL_OFFSET];
         internal override ulong get_value(byte[] bytes, ref ulong offset) { offset += 4; return convert(bytes, offset - 4); }
         internal override uint get_half_value(byte[] bytes, ref ulong offset) { offset += 2; return convert_half(bytes, offset - 2); }
-        protected override Id2Assoc getListAssociations(byte[] block, ref ulong offset) { return new Id2Assoc { id2 = (uint)get_value(block, ref offset), id = get_value(block, ref offset), table2 = get_value(block, ref offset) }; }
-        protected override ulong getListAssociationsHeaderSize() { return 4; }
-        internal override int filetype() { return 32; }
-        internal override ulong leaf1AdditionalOffset() { return 0; }
-        internal override ulong leaf2AdditionalOffset() { return 0; }
+        protected override Id2Assoc getListAssociations(byte[] block, ref ulong offset) => new Id2Assoc { id2 = (uint)get_value(block, ref offset), id = get_value(block, ref offset), table2 = get_value(block, ref offset) };
+        protected override ulong getListAssociationsHeaderSize() => 4;
+        internal override int filetype() => 32;
+        internal override ulong leaf1AdditionalOffset() => 0;
+        internal override ulong leaf2AdditionalOffset() => 0;
     }
 
     class Pst64bitFile : PstFile
@@ -80,24 +80,24 @@ namespace OutlookExtractor
         private const int NODE1_NODE_LEVEL_OFFSET = 491;
         private const int NODE2_NODE_LEVEL_OFFSET = 491;
 
-        protected override CryptType getCryptType(byte[] data) { return (CryptType)data[CRYPT_TYPE_OFFSET]; }
-        protected override ulong fileSize(byte[] data) { return BitConverter.ToUInt64(data, TOTAL_FILE_SIZE_OFFSET); }
-        protected override ulong index1start(byte[] data) { return BitConverter.ToUInt64(data, INDEX1_OFFSET); }
-        protected override ulong index2start(byte[] data) { return BitConverter.ToUInt64(data, INDEX2_OFFSET); }
-        internal override ulong convert(byte[] bytes, ulong offset) { return BitConverter.ToUInt64(bytes, (int)offset); }
-        internal override uint convert_half(byte[] bytes, ulong offset) { return BitConverter.ToUInt32(bytes, (int)offset); }
-        internal override byte node1itemcount(byte[] data) { return data[NODE1_ITEM_COUNT_OFFSET]; }
-        internal override byte node2itemcount(byte[] data) { return data[NODE2_ITEM_COUNT_OFFSET]; }
-        internal override byte item1CountMax(byte[] data) { return data[NODE1_ITEM_COUNT_OFFSET + 1]; }
-        internal override byte item2CountMax(byte[] data) { return data[NODE2_ITEM_COUNT_OFFSET + 1]; }
-        internal override Tree.NodeLevel node1nodelevel(byte[] data) { return (Tree.NodeLevel)data[NODE1_NODE_LEVEL_OFFSET]; }
-        internal override Tree.NodeLevel node2nodelevel(byte[] data) { return (Tree.NodeLevel)data[NODE2_NODE_LEVEL_OFFSET]; }
+        protected override CryptType getCryptType(byte[] data) => (CryptType)data[CRYPT_TYPE_OFFSET];
+        protected override ulong fileSize(byte[] data) => BitConverter.ToUInt64(data, TOTAL_FILE_SIZE_OFFSET);
+        protected override ulong index1start(byte[] data) => BitConverter.ToUInt64(data, INDEX1_OFFSET);
+        protected override ulong index2start(byte[] data) => BitConverter.ToUInt64(data, INDEX2_OFFSET);
+        internal override ulong convert(byte[] bytes, ulong offset) => BitConverter.ToUInt64(bytes, (int)offset);
+        internal override uint convert_half(byte[] bytes, ulong offset) => BitConverter.ToUInt32(bytes, (int)offset);
+        internal override byte node1itemcount(byte[] data) => data[NODE1_ITEM_COUNT_OFFSET];
+        internal override byte node2itemcount(byte[] data) => data[NODE2_ITEM_COUNT_OFFSET];
+        internal override byte item1CountMax(byte[] data) => data[NODE1_ITEM_COUNT_OFFSET + 1];
+        internal override byte item2CountMax(byte[] data) => data[NODE2_ITEM_COUNT_OFFSET + 1];
+        internal override Tree.NodeLevel node1nodelevel(byte[] data) => (Tree.NodeLevel)data[NODE1_NODE_LEVEL_OFFSET];
+        internal override Tree.NodeLevel node2nodelevel(byte[] data) => (Tree.NodeLevel)data[NODE2_NODE_LEVEL_OFFSET];
         internal override ulong get_value(byte[] bytes, ref ulong offset) { offset += 8; return convert(bytes, offset - 8); }
         internal override uint get_half_value(byte[] bytes, ref ulong offset) { offset += 4; return convert_half(bytes, offset - 4); }
-        protected override Id2Assoc getListAssociations(byte[] block, ref ulong offset) { return new Id2Assoc { id2 = (uint)get_value(block, ref offset), id = get_value(block, ref offset), table2 = get_value(block, ref offset) }; }
-        protected override ulong getListAssociationsHeaderSize() { return 8; }
-        internal override int filetype() { return 64; }
-        internal override ulong leaf1AdditionalOffset() { return 4; }
-        internal override ulong leaf2AdditionalOffset() { return 4; }
+        protected override Id2Assoc getListAssociations(byte[] block, ref ulong offset) => new Id2Assoc { id2 = (uint)get_value(block, ref offset), id = get_value(block, ref offset), table2 = get_value(block, ref offset) };
+        protected override ulong getListAssociationsHeaderSize() => 8;
+        internal override int filetype() => 64;
+        internal override ulong leaf1AdditionalOffset() => 4;
+        internal override ulong leaf2AdditionalOffset() => 4;
     }
 }
