@@ -101,6 +101,28 @@ internal sealed class MainWindow : System.Windows.Forms.Form
 
     private void OnSearch(object sender, EventArgs e)
     {
+        Search();
+    }
+
+    public void Search()
+    {
+        TreeNode top = (ProfileNode?.Tag is SearchProfile ? null : ProfileNode?.Parent) ?? installedImsNode;
+        SearchForm form = new SearchForm(top, ProfileNode?.Tag);
+        if (form.ShowDialog(this) != DialogResult.OK)
+            return;
+        SearchTask task = new SearchTask(form.SearchOptions, top.Nodes.Cast<TreeNode>().Select(node => (KeyAbstraction)node.Tag).ToList());
+        NodeWithSessionGuid search = new NodeWithSessionGuid { SearchSessionGuid = task.Guid, SelectedNode = treeView.Nodes[searchResultsNodeName] ?? AddTopLevel("Search results", searchResultsNodeName, TopLevelType.SearchResults) };
+        task.Progress += (name, percents) => { if (!IsDisposed) BeginInvoke(new OnProgress(ShowProgress), name, percents); };
+        task.TaskCompleted += () => { if (!IsDisposed) BeginInvoke(new Action(() =>
+        {
+            ShowProgress("Ready", 0);
+            SearchSession session = SearchManager.Instance.SearchSessionList[search.SearchSessionGuid];
+            TreeNode node = search.SelectedNode.Nodes[search.SelectedNode.Nodes.Add(FormsHelper.NewNode(session.StartedAt.ToShortTimeString() + " " + (session.SearchOptions.SearchWordsFile ?? session.SearchOptions.TextToSearch), session))];
+            foreach (Profile profile in session.ProfilesWithFoundMessages)
+                ShowFolders(node.Nodes[node.Nodes.Add(FormsHelper.NewNode(profile.Name, profile))]);
+            search.SelectedNode.ExpandAll();
+        })); };
+        TaskManager.Instance.RegisterTask(task);
     }
 
     private void OnSortFilterOptions(object sender, EventArgs e)
@@ -146,7 +168,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
     private void OnNodeSelected(object sender, TreeViewEventArgs e)
     {
         Profile profile = e.Node.Tag as Profile;
-        if (profile != null && profile.History == null)
+        if (profile != null && e.Node.Nodes.Count == 0)
             ReadHistory(e.Node);
         ShowMails();
     }
@@ -157,21 +179,22 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         Cursor = Cursors.WaitCursor;
         try
         {
-            InstalledProfilesImplementation.ReadHistory(profile, delegate(string operationName, int percents)
-            {
-                statusLine.Text = operationName;
-                statusProgressBar.Value = Math.Max(0, Math.Min(100, percents));
-                statusStrip1.Refresh();
-            });
+            InstalledProfilesImplementation.ReadHistory(profile, ShowProgress);
         }
         catch (Exception e)
         {
             ShowErrorForm.InvokeShowErrorFormViaException(e);
         }
         Cursor = Cursors.Default;
-        statusLine.Text = "Ready";
-        statusProgressBar.Value = 0;
+        ShowProgress("Ready", 0);
         ShowFolders(profileNode);
+    }
+
+    private void ShowProgress(string operationName, int percents)
+    {
+        statusLine.Text = operationName;
+        statusProgressBar.Value = Math.Max(0, Math.Min(100, percents));
+        statusStrip1.Refresh();
     }
 
     private void ShowFolders(TreeNode profileNode)

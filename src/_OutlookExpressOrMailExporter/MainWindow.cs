@@ -195,6 +195,7 @@ namespace _OutlookExpressOrMailExporter {
 		}
 
 		private void OnSearchIms(object sender, EventArgs e) {
+			ShowHistoryWindow()?.Search();
 		}
 
 		private void OnViewHistory(object sender, EventArgs e) {
