@@ -43,7 +43,7 @@ internal static class FormsHelper {
 	public static GroupBox Group(string text, params Control[] controls) {
 		FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true };
 		flow.Controls.AddRange(controls);
-		GroupBox group = new GroupBox { Text = text, Dock = DockStyle.Top, AutoSize = true };
+		GroupBox group = new GroupBox { Text = text, Dock = DockStyle.Top, Height = flow.PreferredSize.Height + 24 };
 		group.Controls.Add(flow);
 		return group;
 	}

@@ -10,7 +10,7 @@ internal sealed class TaskLogger
 
 	public TaskLogger(Guid taskGuid)
 	{
-		logFile = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), ProductConstants.ProductName, logsFolder)).FullName, taskGuid + "." + logExtension);
+		logFile = Path.Combine(Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ProductConstants.ProductName, logsFolder)).FullName, taskGuid + "." + logExtension);
 	}
 
 	public void Log(string line)
