@@ -55,9 +55,7 @@ internal abstract class BaseAnalyzer : MailAnalyzer {
 		}
 	}
 
-	protected static string DumpFolder(Profile profile) {
-		return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), ProductConstants.ProductName, profile.Guid.ToString())).FullName;
-	}
+	protected static string DumpFolder(Profile profile) => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), ProductConstants.ProductName, profile.Guid.ToString())).FullName;
 
 	protected void OnProgress(string operationName, int percents) {
 		Progress?.Invoke(operationName, percents);

@@ -11,17 +11,13 @@ internal abstract class BaseTask : ITask {
 		Logger = new TaskLogger(guid);
 	}
 
-	public Guid Guid {
-		get { return guid; }
-	}
+	public Guid Guid => guid;
 
 	public abstract string TaskName { get; }
 
 	protected abstract void Execute();
 
-	public virtual bool IsTaskAllowed(KeyAbstraction keyAbstractionToCheck) {
-		return true;
-	}
+	public virtual bool IsTaskAllowed(KeyAbstraction keyAbstractionToCheck) => true;
 
 	public void Run() {
 		try {

@@ -48,9 +48,7 @@ internal static class FormsHelper {
 		return group;
 	}
 
-	public static TreeNode NewNode(string text, KeyAbstraction keyAbstraction) {
-		return new TreeNode(text) { Tag = keyAbstraction, ImageKey = keyAbstraction.IconName, SelectedImageKey = keyAbstraction.IconName };
-	}
+	public static TreeNode NewNode(string text, KeyAbstraction keyAbstraction) => new TreeNode(text) { Tag = keyAbstraction, ImageKey = keyAbstraction.IconName, SelectedImageKey = keyAbstraction.IconName };
 
 	public static ImageList NodeIcons() {
 		ImageList icons = new ImageList();

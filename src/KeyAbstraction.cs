@@ -5,15 +5,9 @@ internal abstract class KeyAbstraction : IKeyAbstraction {
 
 	public abstract string IconName { get; }
 
-	public virtual MailClientType MailClientType {
-		get { return default(MailClientType); }
-	}
+	public virtual MailClientType MailClientType => default(MailClientType);
 
-	public virtual KeyAbstractionType KeyAbstractionType {
-		get { return KeyAbstractionType.TopLevel; }
-	}
+	public virtual KeyAbstractionType KeyAbstractionType => KeyAbstractionType.TopLevel;
 
-	public Guid Guid {
-		get { return guid; }
-	}
+	public Guid Guid => guid;
 }

@@ -15,10 +15,7 @@ sealed class MailClient : KeyAbstraction
         this.mailClientType = mailClientType;
     }
 
-    public string Name
-    {
-        get { return mailClientType == MailClientType.OutlookExpress ? "Outlook Express" : "Outlook"; }
-    }
+    public string Name => mailClientType == MailClientType.OutlookExpress ? "Outlook Express" : "Outlook";
     #region Common key properties
 
     public override string IconName

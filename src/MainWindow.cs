@@ -160,10 +160,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         }
     }
 
-    private Mail SelectedMail
-    {
-        get { return listMessages.SelectedItems.Count > 0 ? (Mail)listMessages.SelectedItems[0].Tag : null; }
-    }
+    private Mail SelectedMail => listMessages.SelectedItems.Count > 0 ? (Mail)listMessages.SelectedItems[0].Tag : null;
 
     private void OnNodeSelected(object sender, TreeViewEventArgs e)
     {
@@ -221,15 +218,9 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         ShowMail();
     }
 
-    private static List<Mail> SortedMails(MailFolder folder)
-    {
-        return folder.Mails.OrderBy(mail => mail).ToList();
-    }
+    private static List<Mail> SortedMails(MailFolder folder) => folder.Mails.OrderBy(mail => mail).ToList();
 
-    private Font MailFont(Mail mail)
-    {
-        return mail.Bookmarked ? new Font(listMessages.Font, FontStyle.Bold) : listMessages.Font;
-    }
+    private Font MailFont(Mail mail) => mail.Bookmarked ? new Font(listMessages.Font, FontStyle.Bold) : listMessages.Font;
 
     private void ShowMail()
     {
@@ -280,10 +271,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         }
     }
 
-    private static IEnumerable<TreeNode> Descendants(TreeNode node)
-    {
-        return node.Nodes.Cast<TreeNode>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
-    }
+    private static IEnumerable<TreeNode> Descendants(TreeNode node) => node.Nodes.Cast<TreeNode>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
 
     private void OnPrint(object sender, EventArgs e)
     {

@@ -45,10 +45,7 @@ sealed class OpenProfileForm : Form
         FormsHelper.InitializeDialog(this, "Open profile", 420, 180, btOK, btCancel);
     }
 
-    private MailClientType SelectedClient
-    {
-        get { return listMessengers.SelectedItems.Count > 0 ? ((MailClient)listMessengers.SelectedItems[0].Tag).MailClientType : MailClientType.OutlookExpress; }
-    }
+    private MailClientType SelectedClient => listMessengers.SelectedItems.Count > 0 ? ((MailClient)listMessengers.SelectedItems[0].Tag).MailClientType : MailClientType.OutlookExpress;
 
     public static Profile Ask(Form mainForm)
     {

@@ -33,30 +33,15 @@ internal class OutlookAnalyzer:BaseAnalyzer
         searchEmpirics = new List<string> { empiricOne };
     }
 
-    protected override IList<string> Empirics
-    {
-        get { return searchEmpirics; }
-    }
+    protected override IList<string> Empirics => searchEmpirics;
 
-    protected override MailClientType ClientType
-    {
-        get { return MailClientType.Outlook; }
-    }
+    protected override MailClientType ClientType => MailClientType.Outlook;
 
-    public override bool ProfileIsFolder()
-    {
-        return false;
-    }
+    public override bool ProfileIsFolder() => false;
 
-    public override string[] ProfileExtension()
-    {
-        return allowedExtensions.ToArray();
-    }
+    public override string[] ProfileExtension() => allowedExtensions.ToArray();
 
-    public override bool PathLooksLikeProfile(string profilePath)
-    {
-        return StartsWith(profilePath, new byte[] { 0x21, 0x42, 0x44, 0x4E });
-    }
+    public override bool PathLooksLikeProfile(string profilePath) => StartsWith(profilePath, new byte[] { 0x21, 0x42, 0x44, 0x4E });
 
     public override IEnumerable<Profile> GetInstalledProfiles()
     {

@@ -24,35 +24,17 @@ internal class OutlookExpressAnalyzer : BaseAnalyzer
         searchEmpirics = new List<string> { empiricOne };
     }
 
-    protected override IList<string> Empirics
-    {
-        get { return searchEmpirics; }
-    }
+    protected override IList<string> Empirics => searchEmpirics;
 
-    protected override MailClientType ClientType
-    {
-        get { return MailClientType.OutlookExpress; }
-    }
+    protected override MailClientType ClientType => MailClientType.OutlookExpress;
 
-    public override bool ProfileIsFolder()
-    {
-        return true;
-    }
+    public override bool ProfileIsFolder() => true;
 
-    public override string[] ProfileExtension()
-    {
-        return new[] { dbxExtension };
-    }
+    public override string[] ProfileExtension() => new[] { dbxExtension };
 
-    public override bool PathLooksLikeProfile(string profilePath)
-    {
-        return Directory.Exists(profilePath) && MessageFiles(profilePath).Length > 0;
-    }
+    public override bool PathLooksLikeProfile(string profilePath) => Directory.Exists(profilePath) && MessageFiles(profilePath).Length > 0;
 
-    private static string[] MessageFiles(string profilePath)
-    {
-        return Array.FindAll(Directory.GetFiles(profilePath, "*" + dbxExtension), file => StartsWith(file, messageFileSignature));
-    }
+    private static string[] MessageFiles(string profilePath) => Array.FindAll(Directory.GetFiles(profilePath, "*" + dbxExtension), file => StartsWith(file, messageFileSignature));
 
     public override IEnumerable<Profile> GetInstalledProfiles()
     {
@@ -120,8 +102,5 @@ internal class OutlookExpressAnalyzer : BaseAnalyzer
         }
     }
 
-    private static int Checked(byte[] data, int offset, ISet<int> seen)
-    {
-        return BitConverter.ToInt32(data, offset) == offset && seen.Add(offset) ? offset : throw new InvalidDataException();
-    }
+    private static int Checked(byte[] data, int offset, ISet<int> seen) => BitConverter.ToInt32(data, offset) == offset && seen.Add(offset) ? offset : throw new InvalidDataException();
 }

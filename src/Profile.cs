@@ -20,15 +20,9 @@ internal class Profile : KeyAbstraction {
 		}
 	}
 
-	public override string IconName {
-		get { return "IM_Analyzer.Icons.profile.gif"; }
-	}
+	public override string IconName => "IM_Analyzer.Icons.profile.gif";
 
-	public override MailClientType MailClientType {
-		get { return mailClientType; }
-	}
+	public override MailClientType MailClientType => mailClientType;
 
-	public override KeyAbstractionType KeyAbstractionType {
-		get { return KeyAbstractionType.Profile; }
-	}
+	public override KeyAbstractionType KeyAbstractionType => KeyAbstractionType.Profile;
 }

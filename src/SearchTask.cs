@@ -31,10 +31,7 @@ internal sealed class SearchTask : BaseTask
 		get;
 	}
 
-	public override bool IsTaskAllowed(KeyAbstraction keyAbstractionToCheck)
-	{
-		return !(keyAbstractionToCheck is Mail);
-	}
+	public override bool IsTaskAllowed(KeyAbstraction keyAbstractionToCheck) => !(keyAbstractionToCheck is Mail);
 
 	// A folder chosen is searched alone, in the profiles read.
 	protected override void Execute()

@@ -27,13 +27,9 @@ internal static class SelectProfilesUI {
 		}
 	}
 
-	public static IEnumerable<TreeNode> ProfileNodes {
-		get { return profilesTreeView.Nodes.Cast<TreeNode>().SelectMany(clientNode => clientNode.Nodes.Cast<TreeNode>()); }
-	}
+	public static IEnumerable<TreeNode> ProfileNodes => profilesTreeView.Nodes.Cast<TreeNode>().SelectMany(clientNode => clientNode.Nodes.Cast<TreeNode>());
 
-	public static List<Profile> CheckedProfiles {
-		get { return ProfileNodes.Where(node => node.Checked).Select(node => (Profile)node.Tag).ToList(); }
-	}
+	public static List<Profile> CheckedProfiles => ProfileNodes.Where(node => node.Checked).Select(node => (Profile)node.Tag).ToList();
 
 	// The profile of the selected node, or else the first checked one.
 	public static Profile SelectedProfile {

@@ -1,13 +1,9 @@
 internal static class SupportedIms {
 	private static MailClient[] supportedMessengers = { new MailClient(MailClientType.OutlookExpress), new MailClient(MailClientType.Outlook) };
 
-	public static MailClient[] SupportedMessengers {
-		get { return supportedMessengers; }
-	}
+	public static MailClient[] SupportedMessengers => supportedMessengers;
 
-	public static BaseAnalyzer GetAnalyzer(MailClientType mailClientType) {
-		return mailClientType == MailClientType.Outlook ? (BaseAnalyzer)new OutlookAnalyzer() : new OutlookExpressAnalyzer();
-	}
+	public static BaseAnalyzer GetAnalyzer(MailClientType mailClientType) => mailClientType == MailClientType.Outlook ? (BaseAnalyzer)new OutlookAnalyzer() : new OutlookExpressAnalyzer();
 
 	// The opened profile at the path, from the first client (of those allowed) whose analyzer accepts it, or null.
 	public static Profile OpenProfile(string path, MailClientType? allowedClient) {

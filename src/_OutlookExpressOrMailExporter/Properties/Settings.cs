@@ -5,13 +5,9 @@ namespace _OutlookExpressOrMailExporter.Properties {
 	internal sealed class Settings : ApplicationSettingsBase {
 		private static Settings defaultInstance;
 
-		public static Settings Default {
-			get { return defaultInstance ?? (defaultInstance = new Settings()); }
-		}
+		public static Settings Default => defaultInstance ?? (defaultInstance = new Settings());
 
-		public Icon icon {
-			get { return new Icon(typeof(Settings).Assembly.GetManifestResourceStream("app.ico")); }
-		}
+		public Icon icon => new Icon(typeof(Settings).Assembly.GetManifestResourceStream("app.ico"));
 
 		[UserScopedSetting, DefaultSettingValue("False")]
 		public bool shown_registration_form {
