@@ -6,8 +6,8 @@ using Xunit;
 
 public class DbxTests {
 	private static Profile Copy(out string file) {
-		string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dbx-" + Guid.NewGuid())).FullName;
-		File.Copy("../../../../data/Inbox.dbx", file = Path.Combine(folder, "Inbox.dbx"));
+		string folder = TestData.DbxFolder();
+		file = Path.Combine(folder, "Inbox.dbx");
 		return new OutlookExpressAnalyzer().CreateProfile(folder, ProfileType.OpenedProfile);
 	}
 

@@ -7,7 +7,7 @@ using Xunit;
 public class HistoryTests {
 	[Fact]
 	public void CompareToFollowsTheSortType() {
-		string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sort-" + Guid.NewGuid())).FullName;
+		string folder = TestData.NewFolder();
 		Func<string, string, Mail> mail = (name, headers) => {
 			File.WriteAllText(Path.Combine(folder, name), headers + "\r\n\r\ntext");
 			return new Mail(Path.Combine(folder, name), false, MailClientType.OutlookExpress);
@@ -26,9 +26,7 @@ public class HistoryTests {
 
 	[Fact]
 	public void HistoryWindowShowsFoldersMailsAndText() {
-		string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "view-" + Guid.NewGuid())).FullName;
-		File.Copy("../../../../data/Inbox.dbx", Path.Combine(folder, "Inbox.dbx"));
-		Profile profile = SupportedIms.OpenProfile(folder, null);
+		Profile profile = SupportedIms.OpenProfile(TestData.DbxFolder(), null);
 		using(MainWindow window = new MainWindow(new[] { profile }, profile)) {
 			Mail.SortType = MailSortType.BySubjectAsc;
 			window.Show();
@@ -42,5 +40,33 @@ public class HistoryTests {
 			Assert.DoesNotContain("<b>", text.Text);
 			Assert.Contains("Bob", text.Text);
 		}
+	}
+}
+
+public class SortFilterTests {
+	[Fact]
+	public void FoldersAreSortedAndFilteredLevelByLevelPerProfile() {
+		string dir = TestData.NewFolder();
+		Func<MailFolder, string, MailFolder> add = (folder, date) => {
+			File.WriteAllText(Path.Combine(dir, date), "Date: " + date + " Jan 2006 10:00:00 +0000\r\n\r\n");
+			folder.Mails.Add(new Mail(Path.Combine(dir, date), false, MailClientType.OutlookExpress));
+			return folder;
+		};
+		MailFolder apples = add(add(new MailFolder("apples", MailClientType.OutlookExpress), "2"), "1"), cherries = add(new MailFolder("cherries", MailClientType.OutlookExpress), "3");
+		MailFolder berries = new MailFolder("Berries", MailClientType.OutlookExpress), sloes = add(new MailFolder("sloes", MailClientType.OutlookExpress), "4");
+		berries.Folders.Add(sloes);
+		Guid profile = Guid.NewGuid();
+		Func<SortMode, FilterMode, string> show = (sort, filter) => {
+			SortFilterManager.Instance.SetOptions(profile, new SortFilterOptions(sort, filter, "As"));
+			return string.Join(" ", SortFilterManager.Instance.FoldersToShow(profile, new[] { berries, apples, cherries }).Select(folder => folder.Name));
+		};
+		Assert.Equal("apples Berries cherries", show(SortMode.ByNick, FilterMode.None));
+		Assert.Equal("apples cherries Berries", show(SortMode.ByUin, FilterMode.None));
+		Assert.Equal("cherries apples Berries", show(SortMode.ByLastName, FilterMode.None));
+		Assert.Equal("Berries apples", show(SortMode.None, FilterMode.ByFirstLetters));
+		Assert.Equal("Berries apples cherries", show(SortMode.None, FilterMode.ByHistoryAbsense));
+		sloes.Mails.Clear();
+		Assert.Equal("apples cherries", show(SortMode.None, FilterMode.ByHistoryAbsense));
+		Assert.Equal(3, SortFilterManager.Instance.FoldersToShow(Guid.NewGuid(), new[] { cherries, apples, berries }).Count());
 	}
 }

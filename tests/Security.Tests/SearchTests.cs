@@ -10,10 +10,9 @@ public class SearchTests {
 	[InlineData(SearchType.File, "attached\n hello", "Report News")]
 	[InlineData(SearchType.Regexp, @"N\w+ Desk", "News")]
 	public void TaskFindsTheMatchingMails(SearchType type, string text, string subjects) {
-		string words = Path.GetTempFileName(), folder = Directory.CreateDirectory(words + "d").FullName;
+		string words = Path.GetTempFileName();
 		File.WriteAllText(words, text);
-		File.Copy("../../../../data/Inbox.dbx", folder + "/Inbox.dbx");
-		Profile profile = new OutlookExpressAnalyzer().CreateProfile(folder, ProfileType.OpenedProfile);
+		Profile profile = SupportedIms.OpenProfile(TestData.DbxFolder(), null);
 		SearchForm form = new SearchForm(new TreeNode { Nodes = { new TreeNode { Tag = profile } } }, profile);
 		Assert.Null(form.Accept(type, text, words));
 		SearchTask task = new SearchTask(form.SearchOptions, new List<KeyAbstraction> { profile });
