@@ -10,6 +10,16 @@ internal static class FormsHelper {
 		return button;
 	}
 
+	// Mono 6 on Linux no longer hands a file or link to the desktop's opener by itself.
+	public static void Open(string target) {
+		if(Environment.OSVersion.Platform == PlatformID.Unix) {
+			System.Diagnostics.Process.Start("xdg-open", "\"" + target + "\"");
+		}
+		else {
+			System.Diagnostics.Process.Start(target);
+		}
+	}
+
 	// A row docked at the bottom of a dialog, its first control on the right.
 	public static FlowLayoutPanel ButtonRow(params Control[] controls) {
 		FlowLayoutPanel row = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -33,7 +32,7 @@ internal sealed class RegisterForm : Form {
 		tbRegistrationCode = new TextBox { Width = 200 };
 		btTakeFromClipboard = FormsHelper.Button("&Paste", delegate { tbRegistrationCode.Text = Clipboard.GetText().Trim(); });
 		linkLabel1 = new LinkLabel { Text = Constants.CompanySite, AutoSize = true };
-		linkLabel1.LinkClicked += delegate { Process.Start(Constants.CompanySite); };
+		linkLabel1.LinkClicked += delegate { FormsHelper.Open(Constants.CompanySite); };
 		btOK = FormsHelper.Button("&Register", delegate { FormsHelper.CloseUnlessRefused(this, Check(tbRegistrationCode.Text)); });
 		btRunUnregistered = FormsHelper.Button(showCancel == ShowCancel.ShowCancel ? "Cancel" : "Run &unregistered", null);
 		btRunUnregistered.Visible = showCancel != ShowCancel.ShowExit;

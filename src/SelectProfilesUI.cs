@@ -21,6 +21,14 @@ internal static class SelectProfilesUI {
 			profilesTreeView.ContextMenuStrip = new ContextMenuStrip();
 			profilesTreeView.ContextMenuStrip.Items.Add("&Look for profiles...", null, (sender, e) => LookForIms?.Invoke(sender, e));
 			profilesTreeView.ContextMenuStrip.Items.Add("&Search...", null, (sender, e) => SearchIms?.Invoke(sender, e));
+			profilesTreeView.BeforeExpand += (sender, e) => {
+				if(e.Node.Tag is Profile && e.Node.FirstNode.Tag == null) {
+					e.Node.Nodes.Clear();
+					foreach(KeyValuePair<string, MailFolder> folder in InstalledProfilesImplementation.ReadHistory((Profile)e.Node.Tag, delegate { }).MailFolders) {
+						e.Node.Nodes.Add(FormsHelper.NewNode(folder.Key, folder.Value));
+					}
+				}
+			};
 			foreach(MailClient client in SupportedIms.SupportedMessengers) {
 				profilesTreeView.Nodes.Add(FormsHelper.NewNode(client.Name, client));
 			}
@@ -47,6 +55,21 @@ internal static class SelectProfilesUI {
 		SelectProfilesUI.allSelectedMailClientsGenerated = allSelectedMailClientsGenerated;
 	}
 
+	public static void ExportHistory(ExportHistoryOptions options, Func<bool> cancelled, OnProgress progress) {
+		BaseHistoryExporter exporter = options.TargetFormat == TargetFormat.Xml ? (BaseHistoryExporter)new XmlExporter() : new TextExporter();
+		exporter.Cancelled = cancelled;
+		exporter.Progress += progress;
+		exporter.TaskCompleted += () => oneMailClientGenerated(exporter.MainGeneratedFile);
+		Exception failure = null;
+		try {
+			exporter.GenerateHistory(options);
+		}
+		catch(Exception e) {
+			failure = e;
+		}
+		allSelectedMailClientsGenerated(exporter.MainGeneratedFile, failure);
+	}
+
 	public static void InitializeObservableProgress(OnProgress progress, OnTaskCompleted completed) {
 		TaskManager.Instance.Progress += progress;
 		TaskManager.Instance.TaskCompleted += completed;
@@ -68,6 +91,7 @@ internal static class SelectProfilesUI {
 		if(profileNode == null) {
 			profileNode = FormsHelper.NewNode(profile.Name, profile);
 			profileNode.ToolTipText = profile.Path;
+			profileNode.Nodes.Add("");
 			clientNode.Nodes.Add(profileNode);
 			clientNode.Expand();
 		}

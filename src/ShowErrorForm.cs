@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows.Forms;
 
 internal sealed class ShowErrorForm : Form {
@@ -40,7 +39,7 @@ internal sealed class ShowErrorForm : Form {
 		btDetails = FormsHelper.Button("&Details <<", delegate { ToggleDetails(); });
 		btCopyToClipboard = FormsHelper.Button("C&opy", delegate { Clipboard.SetText(errorMessage); });
 		btSend = FormsHelper.Button("&Send", delegate {
-			Process.Start("mailto:" + Constants.CompanySupportMail + "?subject=" + Uri.EscapeDataString(ProductConstants.ProductName + " error")
+			FormsHelper.Open("mailto:" + Constants.CompanySupportMail + "?subject=" + Uri.EscapeDataString(ProductConstants.ProductName + " error")
 				+ "&body=" + Uri.EscapeDataString(errorMessage));
 		});
 		Controls.Add(tbExceptionText);

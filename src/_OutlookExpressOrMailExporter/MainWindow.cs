@@ -20,6 +20,7 @@ namespace _OutlookExpressOrMailExporter {
             InstalledProfilesImplementation.InitializeObservableProgress(this.UpdateBottomPanel, this.OnManualProgressCompleted);
 
             history_generation_type_combobox.DataSource = new string[] { "Single file", "Separate mail folders", "Separate mails", "Merge into single file" };
+			history_generation_type_combobox.SelectedIndex = exportOptions.Persistent.HistoryGenerationType;
         }
 
 		protected override void OnShown(EventArgs e) {
@@ -213,19 +214,57 @@ namespace _OutlookExpressOrMailExporter {
 			return historyWindow;
 		}
 
+		private ExportHistoryOptions exportOptions = new ExportHistoryOptions();
+
 		private void OnOptions(object sender, EventArgs e) {
+			if(this.ApplicationBusy) {
+				waitWorker.CancelAsync();
+				return;
+			}
+			using(Form dialog = new Form()) {
+				ExportHistoryOptions options = new ExportHistoryOptions { MailFoldersGenerationType = exportOptions.MailFoldersGenerationType };
+				Button ok = FormsHelper.Button("OK", null), cancel = FormsHelper.Button("Cancel", null);
+				ok.DialogResult = DialogResult.OK;
+				FormsHelper.InitializeDialog(dialog, "Export options", 420, 380, ok, cancel);
+				dialog.Controls.AddRange(new Control[] { new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = options }, FormsHelper.ButtonRow(cancel, ok) });
+				if(dialog.ShowDialog(this) == DialogResult.OK) {
+					(exportOptions = options).Save();
+				}
+			}
 		}
 
 		private void OnExtractHistory(object sender, EventArgs e) {
+			exportOptions.Profiles = SelectProfilesUI.CheckedProfiles;
+			if(exportOptions.Profiles.Count == 0) {
+				MessageBox.Show(this, "Check the profiles to export first.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+			exportOptions.Persistent.HistoryGenerationType = history_generation_type_combobox.SelectedIndex;
+			exportOptions.ChosenMailFoldersOptions.ChosenMailFolders = SelectProfilesUI.ProfileNodes.SelectMany(node => node.Nodes.Cast<TreeNode>())
+				.Where(node => node.Checked).Select(node => ((MailFolder)node.Tag).Guid).ToList();
+			exportOptions.Save();
+			this.UIStateTransition(UIState.BusyEndless);
+			waitWorker.RunWorkerAsync();
 		}
 
 		private void OnExportHistory(object sender, DoWorkEventArgs e) {
+			SelectProfilesUI.ExportHistory(exportOptions, () => waitWorker.CancellationPending, this.UpdateBottomPanel);
 		}
 
 		private void OnOneMailClientGenerated(object mainGeneratedFile) {
+			this.UpdateBottomPanel("Generated " + mainGeneratedFile, 100);
 		}
 
 		private void OnAllSelectedMailClientsGenerated(object generatedFile, object failure) {
+			this.Invoke((MethodInvoker)delegate {
+				this.UIStateTransition(UIState.ReadyForOperation);
+				if(failure != null) {
+					bottomPanel.Text = failure is OperationCanceledException ? "Export stopped" : "Export failed: " + ((Exception)failure).Message;
+				}
+				else if(generatedFile != null && exportOptions.OpenFileAfterGeneration) {
+					FormsHelper.Open((string)generatedFile);
+				}
+			});
 		}
 	}
 }
