@@ -1,10 +1,10 @@
 namespace IM_Analyzer.KeyAbstractions {
 	internal class Attachment : IAttachment {
-		public Attachment(ulong id2, string fileName, string longFileName, uint size, byte[] data, Method method) {
+		public Attachment(ulong id2, string fileName, string longFileName, byte[] data, Method method) {
 			Id2 = id2;
 			FileName = fileName;
 			LongFileName = longFileName;
-			Size = size;
+			Size = (uint)(data?.Length ?? 0);
 			Data = data;
 			Method = method;
 		}

@@ -60,8 +60,4 @@ internal abstract class BaseAnalyzer : MailAnalyzer {
 	protected void OnProgress(string operationName, int percents) {
 		Progress?.Invoke(operationName, percents);
 	}
-
-	protected void OnTaskCompleted() {
-		TaskCompleted?.Invoke();
-	}
 }

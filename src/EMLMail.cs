@@ -16,7 +16,7 @@ internal class EMLMail : IMail {
 		foreach(MimePart part in message.Attachments.OfType<MimePart>()) {
 			MemoryStream data = new MemoryStream();
 			part.Content?.DecodeTo(data);
-			attaches.Add(new Attachment(0, part.FileName, part.FileName, (uint)data.Length, data.ToArray(), Method.AttachByValue));
+			attaches.Add(new Attachment(0, part.FileName, part.FileName, data.ToArray(), Method.AttachByValue));
 		}
 	}
 

@@ -1,22 +1,22 @@
 using System;
 
 namespace Entities.Exceptions.General {
-	internal class ProfileNotFoundException : Exception {
-		public ProfileNotFoundException(string path) : base("The profile is not found: " + path) {
+	internal class HistoryFileException : Exception {
+		public HistoryFileException(string file, string reason) : base("The file " + file + " can't be read: " + reason) {
 		}
 	}
 }
 
 namespace Entities.Exceptions.OutlookExpress {
-	internal class DbxFileException : Exception {
-		public DbxFileException(string file, string reason) : base("The Outlook Express file " + file + " can't be read: " + reason) {
+	internal class DbxFileException : General.HistoryFileException {
+		public DbxFileException(string file, string reason) : base(file, reason) {
 		}
 	}
 }
 
 namespace Entities.Exceptions.Outlook {
-	internal class PstFileException : Exception {
-		public PstFileException(string file, string reason) : base("The Outlook file " + file + " can't be read: " + reason) {
+	internal class PstFileException : General.HistoryFileException {
+		public PstFileException(string file, string reason) : base(file, reason) {
 		}
 	}
 }

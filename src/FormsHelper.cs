@@ -20,7 +20,6 @@ internal static class FormsHelper {
 		}
 	}
 
-	// A row docked at the bottom of a dialog, its first control on the right.
 	public static FlowLayoutPanel ButtonRow(params Control[] controls) {
 		FlowLayoutPanel row = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
 		row.Controls.AddRange(controls);
@@ -34,22 +33,28 @@ internal static class FormsHelper {
 		form.MinimizeBox = form.MaximizeBox = form.ShowInTaskbar = false;
 		form.AcceptButton = ok;
 		form.CancelButton = cancel;
-		if(cancel != null) {
-			cancel.DialogResult = DialogResult.Cancel;
-		}
+		cancel.DialogResult = DialogResult.Cancel;
 	}
 
-	// Closes the dialog with OK, or shows why not and keeps it open.
 	public static void CloseUnlessRefused(Form form, string refusal) {
 		if(refusal == null) {
 			form.DialogResult = DialogResult.OK;
 		}
 		else {
-			MessageBox.Show(form, refusal, form.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			Tell(form, refusal);
 		}
 	}
 
-	// A group box whose controls flow from top to bottom.
+	public static void Tell(IWin32Window owner, string text) {
+		MessageBox.Show(owner, text, ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+	}
+
+	public static void CheckAll(ListView list, bool isChecked) {
+		foreach(ListViewItem item in list.Items) {
+			item.Checked = isChecked;
+		}
+	}
+
 	public static GroupBox Group(string text, params Control[] controls) {
 		FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true };
 		flow.Controls.AddRange(controls);
@@ -57,6 +62,8 @@ internal static class FormsHelper {
 		group.Controls.Add(flow);
 		return group;
 	}
+
+	public static TreeNode ProfileNode(TreeNode node) => node == null || node.Tag is Profile ? node : ProfileNode(node.Parent);
 
 	public static TreeNode NewNode(string text, KeyAbstraction keyAbstraction) => new TreeNode(text) { Tag = keyAbstraction, ImageKey = keyAbstraction.IconName, SelectedImageKey = keyAbstraction.IconName };
 

@@ -25,13 +25,14 @@ internal class FoundImsForm : Form {
 		foreach(ImsSearchResult result in imsSearchResultList) {
 			listProfiles.Items.Add(new ListViewItem(result.Profile.Path, new MailClient(result.Profile.MailClientType).IconName) { Tag = result, Checked = true });
 		}
-		listProfiles.SelectedIndexChanged += delegate {
-			tbEmpirics.Text = listProfiles.SelectedItems.Count == 0 ? "" : string.Join(Environment.NewLine, ((ImsSearchResult)listProfiles.SelectedItems[0].Tag).EmpiricsUsed.Concat(((ImsSearchResult)listProfiles.SelectedItems[0].Tag).Warnings));
+		listProfiles.ItemSelectionChanged += (sender, e) => {
+			ImsSearchResult result = (ImsSearchResult)e.Item.Tag;
+			tbEmpirics.Text = string.Join(Environment.NewLine, result.EmpiricsUsed.Concat(result.Warnings));
 		};
 		label2 = new Label { Dock = DockStyle.Bottom, Text = "Why it was taken, and warnings:" };
 		tbEmpirics = new TextBox { Dock = DockStyle.Bottom, Height = 80, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both };
-		btSelectAll = FormsHelper.Button("Select &all", delegate { CheckAll(true); });
-		btSelectNone = FormsHelper.Button("Select &none", delegate { CheckAll(false); });
+		btSelectAll = FormsHelper.Button("Select &all", delegate { FormsHelper.CheckAll(listProfiles, true); });
+		btSelectNone = FormsHelper.Button("Select &none", delegate { FormsHelper.CheckAll(listProfiles, false); });
 		btOK = FormsHelper.Button("OK", delegate {
 			foreach(ListViewItem item in listProfiles.CheckedItems) {
 				ProfilesToAdd.Add(((ImsSearchResult)item.Tag).Profile);
@@ -43,9 +44,4 @@ internal class FoundImsForm : Form {
 		FormsHelper.InitializeDialog(this, "Found profiles", 480, 360, btOK, brCancel);
 	}
 
-	private void CheckAll(bool isChecked) {
-		foreach(ListViewItem item in listProfiles.Items) {
-			item.Checked = isChecked;
-		}
-	}
 }

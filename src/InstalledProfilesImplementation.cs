@@ -16,7 +16,6 @@ internal static class InstalledProfilesImplementation {
 				profile.History = analyzer.GetHistory(profile);
 			}
 			finally {
-				analyzer.Progress -= progressTarget ?? progress;
 				if(progressTarget == null) {
 					completed?.Invoke();
 				}

@@ -298,29 +298,15 @@ class Mail : KeyAbstraction, IComparable<Mail>
     public int CompareTo(Mail aOther)
     {
         int retval = 0;
-        switch (sortType)
-        {
-            case MailSortType.ByImpAsc:
-            case MailSortType.ByImpDesc:
-                retval = ImportanceLevel.CompareTo(aOther.ImportanceLevel);
-                break;
-            case MailSortType.ByTimeAsc:
-            case MailSortType.ByTimeDesc:
-                retval = Date.CompareTo(aOther.Date);
-                break;
-            case MailSortType.BySenderAsc:
-            case MailSortType.BySenderDesc:
-                retval = String.Compare(Sender, aOther.Sender, StringComparison.CurrentCultureIgnoreCase);
-                break;
-            case MailSortType.ByReceiverAsc:
-            case MailSortType.ByReceiverDesc:
-                retval = String.Compare(Receiver, aOther.Receiver, StringComparison.CurrentCultureIgnoreCase);
-                break;
-            default:
-                retval = String.Compare(Subject, aOther.Subject, StringComparison.CurrentCultureIgnoreCase);
-                break;
-        }
-        // The descending sort types are the odd ones.
+        // The sort types go in pairs in the order of ColumnType, ascending first.
+        ColumnType column = (ColumnType)((int)sortType / 2);
+        Func<Mail, string> text = mail => column == ColumnType.Sender ? mail.Sender : column == ColumnType.SendTo ? mail.Receiver : mail.Subject;
+        if (column == ColumnType.Importance)
+            retval = ImportanceLevel.CompareTo(aOther.ImportanceLevel);
+        else if (column == ColumnType.Time)
+            retval = Date.CompareTo(aOther.Date);
+        else
+            retval = String.Compare(text(this), text(aOther), StringComparison.CurrentCultureIgnoreCase);
         return (int)sortType % 2 == 0 ? retval : -retval;
     }
 

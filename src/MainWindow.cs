@@ -81,7 +81,6 @@ internal sealed class MainWindow : System.Windows.Forms.Form
     private TreeNode AddProfile(Profile profile)
     {
         TreeNode node = FormsHelper.NewNode(profile.Name, profile);
-        node.ToolTipText = profile.Path;
         (profile.ProfileType == ProfileType.FoundProfile ? searchImsNode : installedImsNode).Nodes.Add(node);
         node.Parent.Expand();
         return node;
@@ -92,16 +91,6 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         Profile profile = OpenProfileForm.Ask(this);
         if (profile != null)
             treeView.SelectedNode = AddProfile((Profile)SelectProfilesUI.AddProfile(profile).Tag);
-    }
-
-    private void OnLookForIms(object sender, EventArgs e)
-    {
-        SelectProfilesUI.LookForProfiles(this, profile => AddProfile(profile));
-    }
-
-    private void OnSearch(object sender, EventArgs e)
-    {
-        Search();
     }
 
     public void Search()
@@ -130,7 +119,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         TreeNode profileNode = ProfileNode;
         if (profileNode == null)
         {
-            MessageBox.Show(this, "Please select a profile first.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            FormsHelper.Tell(this, "Please select a profile first.");
             return;
         }
         Guid profileGuid = ((Profile)profileNode.Tag).Guid;
@@ -149,16 +138,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
             form.ShowDialog(this);
     }
 
-    private TreeNode ProfileNode
-    {
-        get
-        {
-            TreeNode node = treeView.SelectedNode;
-            while (node != null && !(node.Tag is Profile))
-                node = node.Parent;
-            return node;
-        }
-    }
+    private TreeNode ProfileNode => FormsHelper.ProfileNode(treeView.SelectedNode);
 
     private Mail SelectedMail => listMessages.SelectedItems.Count > 0 ? (Mail)listMessages.SelectedItems[0].Tag : null;
 
@@ -371,13 +351,13 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         components = new System.ComponentModel.Container();
         Func<string, EventHandler, ToolStripMenuItem> item = (text, click) => new ToolStripMenuItem(text, null, click);
         openProfileToolStripMenuItem = item("&Open profile...", OnOpenProfile);
-        menuSearchIms = item("&Look for profiles...", OnLookForIms);
+        menuSearchIms = item("&Look for profiles...", delegate { SelectProfilesUI.LookForProfiles(this, profile => AddProfile(profile)); });
         menuProfileReadHistory = item("&Read history again", delegate { if (ProfileNode != null) { ((Profile)ProfileNode.Tag).History = null; ReadHistory(ProfileNode); } });
         toolStripSeparator = new ToolStripSeparator();
         toolStripSeparator1 = new ToolStripSeparator();
         exitToolStripMenuItem = item("E&xit", delegate { Close(); });
         fileToolStripMenuItem = new ToolStripMenuItem("&File", null, openProfileToolStripMenuItem, menuSearchIms, toolStripSeparator1, menuProfileReadHistory, toolStripSeparator, exitToolStripMenuItem);
-        menuSearch = item("&Search...", OnSearch);
+        menuSearch = item("&Search...", delegate { Search(); });
         editMenu = new ToolStripMenuItem("&Edit", null, menuSearch);
         optionsToolStripMenuItem = item("&Sort and filter folders...", OnSortFilterOptions);
         toolsToolStripMenuItem = new ToolStripMenuItem("&Tools", null, optionsToolStripMenuItem);
@@ -403,10 +383,10 @@ internal sealed class MainWindow : System.Windows.Forms.Form
         statusStrip1.Items.AddRange(new ToolStripItem[] { statusLine, statusProgressBar });
 
         imageListNodeIcons = FormsHelper.NodeIcons();
-        imageListInOut = FormsHelper.NodeIcons();
+        imageListInOut = imageListNodeIcons;
         imageListOperations = new ImageList(components);
         imageListRunningOperation = new ImageList(components);
-        treeView = new TreeView { Dock = DockStyle.Fill, HideSelection = false, ImageList = imageListNodeIcons, ShowNodeToolTips = true };
+        treeView = new TreeView { Dock = DockStyle.Fill, HideSelection = false, ImageList = imageListNodeIcons };
         treeView.AfterSelect += OnNodeSelected;
 
         menuBookmarkMessage = item("&Bookmark", OnBookmark);

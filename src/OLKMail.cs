@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using IM_Analyzer.KeyAbstractions;
 using OutlookExtractor;
 
@@ -10,11 +11,11 @@ internal class OLKMail : IMail {
 	private readonly List<IAttachment> attaches;
 
 	public OLKMail(string filename) {
-		using(BinaryReader reader = new BinaryReader(File.OpenRead(filename))) {
-			mail = OutlookMail.Load(reader);
+		using(Stream stream = File.OpenRead(filename)) {
+			mail = (OutlookMail)new BinaryFormatter().Deserialize(stream);
 		}
 		attaches = mail.Attachments.Select(a => (IAttachment)new Attachment(a.Number(ItemType.AttachmentId2), a.Text(ItemType.AttachmentFileName),
-			a.Text(ItemType.AttachmentLongFileName), (uint)(a.Data(ItemType.AttachmentData)?.Length ?? 0), a.Data(ItemType.AttachmentData),
+			a.Text(ItemType.AttachmentLongFileName), a.Data(ItemType.AttachmentData),
 			(Method)a.Number(ItemType.AttachmentMethod))).ToList();
 	}
 

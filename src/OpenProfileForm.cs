@@ -36,10 +36,14 @@ sealed class OpenProfileForm : Form
         foreach (MailClient client in SupportedIms.SupportedMessengers)
             listMessengers.Items.Add(new ListViewItem(client.Name, client.IconName) { Tag = client, Selected = client.MailClientType == (mailClientType ?? MailClientType.OutlookExpress) });
         label1 = new Label { Dock = DockStyle.Top, Text = "Mail client:" };
-        label2 = new Label { Dock = DockStyle.Top, Text = "Profile folder (Outlook Express) or data file (Outlook):" };
+        label2 = new Label { Dock = DockStyle.Top, Text = "Profile folder or data file:" };
         tbProfilePath = new TextBox { Dock = DockStyle.Top };
         btSelectFolder = FormsHelper.Button("&Browse...", OnSelectFolder);
-        btOK = FormsHelper.Button("OK", OnOK);
+        btOK = FormsHelper.Button("OK", delegate
+        {
+            profile = SupportedIms.OpenProfile(tbProfilePath.Text.Trim(), SelectedClient);
+            FormsHelper.CloseUnlessRefused(this, profile != null ? null : "This is not a " + new MailClient(SelectedClient).Name + " profile. Please select another folder or file.");
+        });
         btCancel = FormsHelper.Button("Cancel", null);
         Controls.AddRange(new Control[] { tbProfilePath, label2, listMessengers, label1, FormsHelper.ButtonRow(btCancel, btOK, btSelectFolder) });
         FormsHelper.InitializeDialog(this, "Open profile", 420, 180, btOK, btCancel);
@@ -60,11 +64,5 @@ sealed class OpenProfileForm : Form
             : new OpenFileDialog { Filter = "Outlook data files|*" + string.Join(";*", analyzer.ProfileExtension()) };
         if (dialog.ShowDialog(this) == DialogResult.OK)
             tbProfilePath.Text = dialog is FolderBrowserDialog ? ((FolderBrowserDialog)dialog).SelectedPath : ((OpenFileDialog)dialog).FileName;
-    }
-
-    private void OnOK(object sender, System.EventArgs e)
-    {
-        profile = SupportedIms.OpenProfile(tbProfilePath.Text.Trim(), SelectedClient);
-        FormsHelper.CloseUnlessRefused(this, profile != null ? null : "This is not a " + new MailClient(SelectedClient).Name + " profile. Please select another folder or file.");
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Security.Cryptography;
 using Entities.Exceptions.Outlook;
@@ -46,19 +47,12 @@ internal class OutlookAnalyzer:BaseAnalyzer
     public override IEnumerable<Profile> GetInstalledProfiles()
     {
         List<string> files = new List<string>();
+        // The file list's "Value" holds the files last opened; the catalog's value names are files.
         for (int version = 9; version <= 16; version++)
-        {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(string.Format(pstKeyBranch, version)))
-            {
-                if (key != null)
-                    files.AddRange(key.GetValue(pstKeyValue) as string[] ?? new[] { key.GetValue(pstKeyValue) as string });
-            }
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(string.Format(pstKeyBranch2, version)))
-            {
-                if (key != null)
-                    files.AddRange(key.GetValueNames());
-            }
-        }
+            foreach (string branch in new[] { pstKeyBranch, pstKeyBranch2 })
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(string.Format(branch, version)))
+                    if (key != null)
+                        files.AddRange(key.GetValueNames().Concat(key.GetValue(pstKeyValue) as string[] ?? new[] { key.GetValue(pstKeyValue) as string }));
         string outlookFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), microsoftSubDir, outlookSubDir);
         if (Directory.Exists(outlookFolder))
             files.AddRange(Directory.GetFiles(outlookFolder).Where(file => allowedExtensions.Contains(Path.GetExtension(file).ToLowerInvariant())));
@@ -95,8 +89,8 @@ internal class OutlookAnalyzer:BaseAnalyzer
                 else
                 {
                     string file = Path.Combine(dump, ++mails + ".olk");
-                    using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
-                        mail.Save(writer);
+                    using (Stream stream = File.Create(file))
+                        new BinaryFormatter().Serialize(stream, mail);
                     folders.Peek().Mails.Add(new Mail(file, false, ClientType));
                 }
             });

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Entities.Exceptions.General;
 using Entities.Exceptions.OutlookExpress;
 
@@ -39,17 +40,8 @@ internal class OutlookExpressAnalyzer : BaseAnalyzer
     public override IEnumerable<Profile> GetInstalledProfiles()
     {
         string identities = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), identitiesSubDir);
-        List<Profile> profiles = new List<Profile>();
-        if (Directory.Exists(identities))
-        {
-            foreach (string identity in Directory.GetDirectories(identities))
-            {
-                string folder = Path.Combine(identity, microsoftSubDir, outlookSubDir);
-                if (PathLooksLikeProfile(folder))
-                    profiles.Add(CreateProfile(folder, ProfileType.InstalledProfile));
-            }
-        }
-        return profiles;
+        return Directory.Exists(identities) ? Directory.GetDirectories(identities).Select(identity => Path.Combine(identity, microsoftSubDir, outlookSubDir))
+            .Where(PathLooksLikeProfile).Select(folder => CreateProfile(folder, ProfileType.InstalledProfile)).ToList() : new List<Profile>();
     }
 
     public override History GetHistory(Profile profile)

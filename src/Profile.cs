@@ -15,9 +15,7 @@ internal class Profile : KeyAbstraction {
 		this.Path = path;
 		this.ProfileType = profileType;
 		this.mailClientType = mailClientType;
-		using(MD5 md5 = MD5.Create()) {
-			this.guid = new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(path)));
-		}
+		this.guid = new Guid(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(path)));
 	}
 
 	public override string IconName => "IM_Analyzer.Icons.profile.gif";

@@ -22,9 +22,7 @@ internal sealed class RegisterForm : Form {
 
 	public RegisterForm(ShowCancel showCancel) {
 		this.showCancel = showCancel;
-		using(MD5 md5 = MD5.Create()) {
-			hardwareID = BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName + Environment.ProcessorCount + Environment.OSVersion)), 0, 8);
-		}
+		hardwareID = BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName + Environment.ProcessorCount + Environment.OSVersion)), 0, 8);
 		label2 = new Label { Text = "Hardware ID:", AutoSize = true };
 		tbHardwareID = new TextBox { Text = hardwareID, ReadOnly = true, Width = 200 };
 		btCopyHardwareID = FormsHelper.Button("&Copy", delegate { Clipboard.SetText(hardwareID); });

@@ -42,8 +42,8 @@ internal sealed class SearchImsForm : Form
 		listMessengers = new ListView { Dock = DockStyle.Top, Height = 50, View = View.List, CheckBoxes = true, SmallImageList = imageMessengers = FormsHelper.NodeIcons() };
 		foreach (MailClient client in SupportedIms.SupportedMessengers)
 			listMessengers.Items.Add(new ListViewItem(client.Name, client.IconName) { Tag = client, Checked = searchFor != null ? searchFor.MailClientType == client.MailClientType : last.ImTypesToSearch.Contains(client.MailClientType) });
-		btSelectAll = FormsHelper.Button("Select &all", delegate { CheckAll(true); });
-		btSelectNone = FormsHelper.Button("Select &none", delegate { CheckAll(false); });
+		btSelectAll = FormsHelper.Button("Select &all", delegate { FormsHelper.CheckAll(listMessengers, true); });
+		btSelectNone = FormsHelper.Button("Select &none", delegate { FormsHelper.CheckAll(listMessengers, false); });
 		rbAllDrives = new RadioButton { Text = "On all &drives:", AutoSize = true, Checked = last.SearchImsOptionsType == SearchImsOptionsType.AllLogicalDrives };
 		cbHardDrives = new CheckBox { Text = "&Hard drives", AutoSize = true, Checked = last.SearchHardDrives };
 		cbRemovableDrives = new CheckBox { Text = "&Removable drives", AutoSize = true, Checked = last.SearchRemovableDrives };
@@ -59,11 +59,6 @@ internal sealed class SearchImsForm : Form
 		FormsHelper.InitializeDialog(this, "Look for profiles", 380, 420, btOK, btCancel);
 	}
 
-	private void CheckAll(bool isChecked)
-	{
-		foreach (ListViewItem item in listMessengers.Items)
-			item.Checked = isChecked;
-	}
 
 	private void OnSelectFolder(object sender, EventArgs e)
 	{

@@ -24,7 +24,7 @@ internal static class SelectProfilesUI {
 			profilesTreeView.BeforeExpand += (sender, e) => {
 				if(e.Node.Tag is Profile && e.Node.FirstNode.Tag == null) {
 					e.Node.Nodes.Clear();
-					foreach(KeyValuePair<string, MailFolder> folder in InstalledProfilesImplementation.ReadHistory((Profile)e.Node.Tag, delegate { }).MailFolders) {
+					foreach(KeyValuePair<string, MailFolder> folder in InstalledProfilesImplementation.ReadHistory((Profile)e.Node.Tag).MailFolders) {
 						e.Node.Nodes.Add(FormsHelper.NewNode(folder.Key, folder.Value));
 					}
 				}
@@ -39,15 +39,8 @@ internal static class SelectProfilesUI {
 
 	public static List<Profile> CheckedProfiles => ProfileNodes.Where(node => node.Checked).Select(node => (Profile)node.Tag).ToList();
 
-	// The profile of the selected node, or else the first checked one.
 	public static Profile SelectedProfile {
-		get {
-			TreeNode node = profilesTreeView.SelectedNode;
-			while(node != null && !(node.Tag is Profile)) {
-				node = node.Parent;
-			}
-			return node != null ? (Profile)node.Tag : CheckedProfiles.FirstOrDefault();
-		}
+		get { return (Profile)FormsHelper.ProfileNode(profilesTreeView.SelectedNode)?.Tag ?? CheckedProfiles.FirstOrDefault(); }
 	}
 
 	public static void InitializeDelegates(OneParameterDelegate oneMailClientGenerated, TwoParameterDelegate allSelectedMailClientsGenerated) {
@@ -84,7 +77,6 @@ internal static class SelectProfilesUI {
 		}
 	}
 
-	// Adds the profile under its mail client, or gives the node that already holds its path.
 	public static TreeNode AddProfile(Profile profile) {
 		TreeNode clientNode = profilesTreeView.Nodes.Cast<TreeNode>().First(node => ((MailClient)node.Tag).MailClientType == profile.MailClientType);
 		TreeNode profileNode = clientNode.Nodes.Cast<TreeNode>().FirstOrDefault(node => ((Profile)node.Tag).Path == profile.Path);
@@ -110,11 +102,8 @@ internal static class SelectProfilesUI {
 		task.TaskCompleted += delegate {
 			owner.BeginInvoke(new MethodInvoker(delegate {
 				List<ImsSearchResult> found;
-				if(!SearchManager.Instance.FoundIms.TryGetValue(task.Guid, out found)) {
-					return;
-				}
-				if(found.Count == 0) {
-					MessageBox.Show(owner, "No profiles were found there.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				if(!SearchManager.Instance.FoundIms.TryGetValue(task.Guid, out found) || found.Count == 0) {
+					FormsHelper.Tell(owner, "No profiles were found there.");
 					return;
 				}
 				using(FoundImsForm foundForm = new FoundImsForm(found)) {

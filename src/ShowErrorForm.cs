@@ -20,8 +20,8 @@ internal sealed class ShowErrorForm : Form {
 
 	private ShowErrorForm(Exception exception, ErrorType errorType) {
 		isRecoverable = errorType;
-		fatalError = "Sorry, " + ProductConstants.ProductName + " met an error it can't recover from and will close.";
-		recoverableError = "Sorry, an error occurred: " + exception.Message + "\nYou may go on working.";
+		fatalError = "Sorry, an error occurred that " + ProductConstants.ProductName + " can't recover from.";
+		recoverableError = "Sorry, an error occurred: " + exception.Message;
 		fatalButtonText = "E&xit";
 		recoverabloButtonText = "&Continue";
 		errorMessage = exception.ToString();

@@ -25,7 +25,6 @@ internal sealed class SortFilterManager
 		filtersApplied[profileGuid] = options;
 	}
 
-	// The folders of one level to show, in the order to show them.
 	public IEnumerable<MailFolder> FoldersToShow(Guid profileGuid, IEnumerable<MailFolder> folders)
 	{
 		SortFilterOptions options = GetOptions(profileGuid);

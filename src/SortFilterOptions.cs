@@ -62,19 +62,15 @@ internal sealed class SortFilterOptionsForm : Form
 		rbFilterByHistoryAbsense = radio("Only folders &with mails", options.FilterMode == FilterMode.ByHistoryAbsense);
 		groupBox1 = FormsHelper.Group("Sort folders", rbSortNone, rbSortByNick, rbSortByUin, rbSortByLastName);
 		groupBox2 = FormsHelper.Group("Show", rbFilterNone, rbFilterByFirstLetter, tbFirstFilterLetters, rbFilterByHistoryAbsense);
-		btOK = FormsHelper.Button("OK", delegate { FormsHelper.CloseUnlessRefused(this, Choose()); });
+		btOK = FormsHelper.Button("OK", delegate
+		{
+			FilterMode filterMode = rbFilterByFirstLetter.Checked ? FilterMode.ByFirstLetters : rbFilterByHistoryAbsense.Checked ? FilterMode.ByHistoryAbsense : FilterMode.None;
+			chosenOptions = new SortFilterOptions(rbSortByNick.Checked ? SortMode.ByNick : rbSortByUin.Checked ? SortMode.ByUin : rbSortByLastName.Checked ? SortMode.ByLastName : SortMode.None,
+				filterMode, tbFirstFilterLetters.Text.Trim());
+			FormsHelper.CloseUnlessRefused(this, filterMode == FilterMode.ByFirstLetters && chosenOptions.FirstLetters.Length == 0 ? "Please enter the letters the folder names start with." : null);
+		});
 		btCancel = FormsHelper.Button("Cancel", null);
 		Controls.AddRange(new Control[] { groupBox2, groupBox1, FormsHelper.ButtonRow(btCancel, btOK) });
 		FormsHelper.InitializeDialog(this, "Sort and filter folders", 340, 330, btOK, btCancel);
-	}
-
-	private string Choose()
-	{
-		FilterMode filterMode = rbFilterByFirstLetter.Checked ? FilterMode.ByFirstLetters : rbFilterByHistoryAbsense.Checked ? FilterMode.ByHistoryAbsense : FilterMode.None;
-		if (filterMode == FilterMode.ByFirstLetters && tbFirstFilterLetters.Text.Trim().Length == 0)
-			return "Please enter the letters the folder names start with.";
-		chosenOptions = new SortFilterOptions(rbSortByNick.Checked ? SortMode.ByNick : rbSortByUin.Checked ? SortMode.ByUin : rbSortByLastName.Checked ? SortMode.ByLastName : SortMode.None,
-			filterMode, tbFirstFilterLetters.Text.Trim());
-		return null;
 	}
 }

@@ -33,9 +33,8 @@ internal class TaskManager : IObservableProgress
 		{
 			lock (registeredTasks)
 				executingTask = registeredTasks.Dequeue();
-			executingTask.Progress += OnTaskProgress;
+			executingTask.Progress += Progress;
 			executingTask.Run();
-			executingTask.Progress -= OnTaskProgress;
 			TaskCompleted?.Invoke();
 		}
 		finally
@@ -43,10 +42,5 @@ internal class TaskManager : IObservableProgress
 			executingTask = null;
 			taskIsExecuting.Set();
 		}
-	}
-
-	private void OnTaskProgress(string operationName, int percents)
-	{
-		Progress?.Invoke(operationName, percents);
 	}
 }

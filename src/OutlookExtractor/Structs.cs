@@ -21,6 +21,7 @@ namespace OutlookExtractor {
         internal uint desc_offset;
     }  
 
+    [Serializable]
     internal struct Item {
         internal ItemType item_type;
         internal ReferenceType ref_type;

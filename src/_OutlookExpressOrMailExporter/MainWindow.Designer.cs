@@ -5,14 +5,7 @@ namespace _OutlookExpressOrMailExporter {
 	internal sealed partial class MainWindow {
 		private TreeView profilesTreeView;
 		private TextBox ProfilePathTextbox;
-		private Button btBrowseProfile;
-		private Button OpenProfileButton;
-		private Button brNewProfile;
-		private Button brLookForIms;
-		private Button brSelectAll;
-		private Button brViewHistory;
-		private Button extractHistoryButton;
-		private Button btOptions;
+		private Button btBrowseProfile, OpenProfileButton, brNewProfile, brLookForIms, brSelectAll, brViewHistory, extractHistoryButton, btOptions;
 		private ComboBox history_generation_type_combobox;
 		private Label bottomPanel;
 		private NotifyIcon taskBar;
@@ -26,7 +19,7 @@ namespace _OutlookExpressOrMailExporter {
 			brNewProfile = FormsHelper.Button("Open &profile...", OnNewProfile);
 			brLookForIms = FormsHelper.Button("&Look for profiles...", OnLookForIms);
 			brSelectAll = FormsHelper.Button("Select &all", delegate { SelectProfilesUI.CheckAll(); });
-			brViewHistory = FormsHelper.Button("&View history...", OnViewHistory);
+			brViewHistory = FormsHelper.Button("&View history...", delegate { ShowHistoryWindow(); });
 			history_generation_type_combobox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
 			btOptions = FormsHelper.Button("Export &options...", OnOptions);
 			extractHistoryButton = FormsHelper.Button("&Export history", OnExtractHistory);

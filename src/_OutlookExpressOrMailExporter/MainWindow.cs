@@ -176,7 +176,7 @@ namespace _OutlookExpressOrMailExporter {
 			string path = ProfilePathTextbox.Text.Trim();
 			Profile profile = SupportedIms.OpenProfile(path, null);
 			if(profile == null) {
-				MessageBox.Show(this, "\"" + path + "\" is neither an Outlook Express profile folder nor an Outlook data file.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				FormsHelper.Tell(this, "\"" + path + "\" is neither an Outlook Express profile folder nor an Outlook data file.");
 				return;
 			}
 			profilesTreeView.SelectedNode = SelectProfilesUI.AddProfile(profile);
@@ -199,14 +199,10 @@ namespace _OutlookExpressOrMailExporter {
 			ShowHistoryWindow()?.Search();
 		}
 
-		private void OnViewHistory(object sender, EventArgs e) {
-			ShowHistoryWindow();
-		}
-
 		private global::MainWindow ShowHistoryWindow() {
 			Profile profile = SelectProfilesUI.SelectedProfile;
 			if(profile == null) {
-				MessageBox.Show(this, "Please select or check a profile first.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				FormsHelper.Tell(this, "Please select or check a profile first.");
 				return null;
 			}
 			global::MainWindow historyWindow = new global::MainWindow(SelectProfilesUI.ProfileNodes.Select(node => (Profile)node.Tag), profile);
@@ -236,7 +232,7 @@ namespace _OutlookExpressOrMailExporter {
 		private void OnExtractHistory(object sender, EventArgs e) {
 			exportOptions.Profiles = SelectProfilesUI.CheckedProfiles;
 			if(exportOptions.Profiles.Count == 0) {
-				MessageBox.Show(this, "Check the profiles to export first.", ProductConstants.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				FormsHelper.Tell(this, "Check the profiles to export first.");
 				return;
 			}
 			exportOptions.Persistent.HistoryGenerationType = history_generation_type_combobox.SelectedIndex;
