@@ -31,8 +31,7 @@ class Mail : KeyAbstraction, IComparable<Mail>
     /// <param name="deleted">Indicates if this mail has been deleted or not.</param>
     public Mail(String filename, bool deleted)
     {
-        // This form never assigns mailClientType, so MailClientType reports the enum's default
-        // value for mails built this way.
+        mailClientType = MailClientType.OutlookExpress;
         innerMail  = new EMLMail(filename);
         attaches = innerMail.Attaches.ConvertAll(a => (IM_Analyzer.KeyAbstractions.Attachment)a);
         this.Deleted = deleted;

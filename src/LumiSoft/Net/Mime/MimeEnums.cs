@@ -26,7 +26,7 @@ namespace LumiSoft.Net.Mime {
 		Image_gif = 96,
 		Image_tiff = 160,
 		Image_jpeg = 288,
-		Audio = 256,
+		Audio = 512,
 		Video = 1024,
 		Application = 2048,
 		Application_octet_stream = 6144,
