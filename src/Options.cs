@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 public sealed class ExportHistoryPersistentOptions {
 	[XmlIgnore]
-	public ChosenMailFoldersOptions СhosenMailFoldersOptions;
+	public ChosenMailFoldersOptions ChosenMailFoldersOptions;
 	public TimePeriodPersistentOptions TimePeriodOptions;
 	public int TargetEncoding;
 	public int TargetFormat;

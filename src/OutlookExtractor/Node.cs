@@ -7,7 +7,7 @@ namespace OutlookExtractor
     class Node1 : Node
     {
         internal ulong id;
-        internal ulong __her__;
+        internal ulong blockId;
         internal ulong offset;
 
         internal Node1 child = null;

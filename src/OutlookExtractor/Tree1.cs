@@ -36,7 +36,7 @@ namespace OutlookExtractor
 				ulong at = (ulong)(i * 3 * pst.filetype() / 8);
 				Node1 node = pst.node1nodelevel(page) == Tree.NodeLevel.LEAF_LEVEL
 					? new Leaf1 { id = pst.get_value(page, ref at), offset = pst.get_value(page, ref at), size = (ushort)pst.get_half_value(page, ref at) }
-					: new Node1 { id = pst.get_value(page, ref at), __her__ = pst.get_value(page, ref at), offset = pst.get_value(page, ref at) };
+					: new Node1 { id = pst.get_value(page, ref at), blockId = pst.get_value(page, ref at), offset = pst.get_value(page, ref at) };
 				if (node is Leaf1)
 					leaves[node.id & ~1UL] = (Leaf1)node;
 				else
