@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 internal class FoundImsForm : Form {
 	private IContainer components;
-	private Button brCancel;
+	private Button btCancel;
 	private Button btOK;
 	private Label label1;
 	private ListView listProfiles;
@@ -39,9 +39,9 @@ internal class FoundImsForm : Form {
 			}
 			DialogResult = DialogResult.OK;
 		});
-		brCancel = FormsHelper.Button("Cancel", null);
-		Controls.AddRange(new Control[] { listProfiles, label1, label2, tbEmpirics, FormsHelper.ButtonRow(brCancel, btOK, btSelectNone, btSelectAll) });
-		FormsHelper.InitializeDialog(this, "Found profiles", 480, 360, btOK, brCancel);
+		btCancel = FormsHelper.Button("Cancel", null);
+		Controls.AddRange(new Control[] { listProfiles, label1, label2, tbEmpirics, FormsHelper.ButtonRow(btCancel, btOK, btSelectNone, btSelectAll) });
+		FormsHelper.InitializeDialog(this, "Found profiles", 480, 360, btOK, btCancel);
 	}
 
 }

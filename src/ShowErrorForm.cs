@@ -9,7 +9,7 @@ internal sealed class ShowErrorForm : Form {
 	private string fatalError;
 	private string recoverableError;
 	private string fatalButtonText;
-	private string recoverabloButtonText;
+	private string recoverableButtonText;
 	private IContainer components;
 	private Label lblSorry;
 	private Button btExit;
@@ -23,7 +23,7 @@ internal sealed class ShowErrorForm : Form {
 		fatalError = "Sorry, an error occurred that " + ProductConstants.ProductName + " can't recover from.";
 		recoverableError = "Sorry, an error occurred: " + exception.Message;
 		fatalButtonText = "E&xit";
-		recoverabloButtonText = "&Continue";
+		recoverableButtonText = "&Continue";
 		errorMessage = exception.ToString();
 		if(exception is RecoverableException) {
 			errorMessage += Environment.NewLine + "Log file: " + ((RecoverableException)exception).LogFile;
@@ -34,7 +34,7 @@ internal sealed class ShowErrorForm : Form {
 	private void InitializeComponent() {
 		lblSorry = new Label { Dock = DockStyle.Top, Height = 60, Text = isRecoverable == ErrorType.Fatal ? fatalError : recoverableError };
 		tbExceptionText = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Text = errorMessage };
-		btExit = FormsHelper.Button(isRecoverable == ErrorType.Fatal ? fatalButtonText : recoverabloButtonText, null);
+		btExit = FormsHelper.Button(isRecoverable == ErrorType.Fatal ? fatalButtonText : recoverableButtonText, null);
 		btExit.DialogResult = DialogResult.OK;
 		btDetails = FormsHelper.Button("&Details <<", delegate { ToggleDetails(); });
 		btCopyToClipboard = FormsHelper.Button("C&opy", delegate { Clipboard.SetText(errorMessage); });

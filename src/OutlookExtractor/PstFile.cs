@@ -266,6 +266,6 @@ namespace OutlookExtractor
 
 		private const int PST_MAP_HEADER = 2;
 
-		private const string attacmentPrefix = "Attachment";
+		private const string attachmentPrefix = "Attachment";
 	}
 }

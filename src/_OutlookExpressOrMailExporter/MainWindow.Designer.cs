@@ -5,7 +5,7 @@ namespace _OutlookExpressOrMailExporter {
 	internal sealed partial class MainWindow {
 		private TreeView profilesTreeView;
 		private TextBox ProfilePathTextbox;
-		private Button btBrowseProfile, OpenProfileButton, brNewProfile, brLookForIms, brSelectAll, brViewHistory, extractHistoryButton, btOptions;
+		private Button btBrowseProfile, OpenProfileButton, btNewProfile, btLookForIms, btSelectAll, btViewHistory, extractHistoryButton, btOptions;
 		private ComboBox history_generation_type_combobox;
 		private Label bottomPanel;
 		private NotifyIcon taskBar;
@@ -16,10 +16,10 @@ namespace _OutlookExpressOrMailExporter {
 			ProfilePathTextbox = new TextBox { Dock = DockStyle.Fill };
 			btBrowseProfile = FormsHelper.Button("...", OnBrowseProfile);
 			OpenProfileButton = FormsHelper.Button("&Open", delegate { OnProfileSelectForMail(); });
-			brNewProfile = FormsHelper.Button("Open &profile...", OnNewProfile);
-			brLookForIms = FormsHelper.Button("&Look for profiles...", OnLookForIms);
-			brSelectAll = FormsHelper.Button("Select &all", delegate { SelectProfilesUI.CheckAll(); });
-			brViewHistory = FormsHelper.Button("&View history...", delegate { ShowHistoryWindow(); });
+			btNewProfile = FormsHelper.Button("Open &profile...", OnNewProfile);
+			btLookForIms = FormsHelper.Button("&Look for profiles...", OnLookForIms);
+			btSelectAll = FormsHelper.Button("Select &all", delegate { SelectProfilesUI.CheckAll(); });
+			btViewHistory = FormsHelper.Button("&View history...", delegate { ShowHistoryWindow(); });
 			history_generation_type_combobox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
 			btOptions = FormsHelper.Button("Export &options...", OnOptions);
 			extractHistoryButton = FormsHelper.Button("&Export history", OnExtractHistory);
@@ -33,7 +33,7 @@ namespace _OutlookExpressOrMailExporter {
 			pathRow.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 			pathRow.Controls.AddRange(new Control[] { new Label { Text = "Profile path:", AutoSize = true, Anchor = AnchorStyles.Left }, ProfilePathTextbox, btBrowseProfile, OpenProfileButton });
 			FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Right, FlowDirection = FlowDirection.TopDown, AutoSize = true, WrapContents = false };
-			buttons.Controls.AddRange(new Control[] { brNewProfile, brLookForIms, brSelectAll, brViewHistory, new Label { Text = "Export as:", AutoSize = true },
+			buttons.Controls.AddRange(new Control[] { btNewProfile, btLookForIms, btSelectAll, btViewHistory, new Label { Text = "Export as:", AutoSize = true },
 				history_generation_type_combobox, btOptions, extractHistoryButton });
 			foreach(Control control in buttons.Controls) {
 				control.Anchor = AnchorStyles.Left | AnchorStyles.Right;

@@ -55,7 +55,7 @@ namespace _OutlookExpressOrMailExporter {
 
             if(SelectProfilesUI.InstalledProfilesTotal == 0) {
 				MessageBox.Show("Sorry, there are no Outlook Express profiles found on this computer.\nPlease use \"More\" button, \"Look for profiles\",\nor \"Open an experience\" to open an Outlook Express experience.", ProductConstants.ProductName + " can't find profiles", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				brLookForIms.Select();
+				btLookForIms.Select();
 			}
 			else if(SelectProfilesUI.InstalledProfilesTotal == 1) {
 				profilesTreeView.Select();
@@ -90,12 +90,12 @@ namespace _OutlookExpressOrMailExporter {
 			switch(nextState) {
 				case UIState.ReadyForOperation:
 					if(this.currentUIState != nextState) {
-						brViewHistory.Enabled
+						btViewHistory.Enabled
 							= btBrowseProfile.Enabled
 							= OpenProfileButton.Enabled
-							= brSelectAll.Enabled
-							= brLookForIms.Enabled
-							= brNewProfile.Enabled
+							= btSelectAll.Enabled
+							= btLookForIms.Enabled
+							= btNewProfile.Enabled
 							= extractHistoryButton.Enabled
 							= true;
 
@@ -109,12 +109,12 @@ namespace _OutlookExpressOrMailExporter {
 
 				case UIState.BusyEndless:
 					if( this.currentUIState != nextState ) {
-						brViewHistory.Enabled
+						btViewHistory.Enabled
 							= btBrowseProfile.Enabled
 							= OpenProfileButton.Enabled
-							= brSelectAll.Enabled
-							= brLookForIms.Enabled
-							= brNewProfile.Enabled
+							= btSelectAll.Enabled
+							= btLookForIms.Enabled
+							= btNewProfile.Enabled
 							= extractHistoryButton.Enabled
 							= false;
 
