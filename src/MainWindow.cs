@@ -303,7 +303,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
     private System.Windows.Forms.ToolStrip toolStrip1;
     private System.Windows.Forms.ToolStripButton printButton;
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
-    private System.Windows.Forms.ToolStripButton copyUinButton;
+    private System.Windows.Forms.ToolStripButton copySenderButton;
     private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
     private System.Windows.Forms.ToolStripButton helpToolStripButton;
     private System.Windows.Forms.ImageList imageListInOut;
@@ -371,11 +371,11 @@ internal sealed class MainWindow : System.Windows.Forms.Form
 
         printButton = new ToolStripButton("Print", null, OnPrint);
         toolStripSeparator6 = new ToolStripSeparator();
-        copyUinButton = new ToolStripButton("Copy sender", null, delegate { if (SelectedMail != null) Clipboard.SetText(SelectedMail.Sender); });
+        copySenderButton = new ToolStripButton("Copy sender", null, delegate { if (SelectedMail != null) Clipboard.SetText(SelectedMail.Sender); });
         toolStripSeparator7 = new ToolStripSeparator();
         helpToolStripButton = new ToolStripButton("Help", null, delegate { helpMenuItem.PerformClick(); });
         toolStrip1 = new ToolStrip();
-        toolStrip1.Items.AddRange(new ToolStripItem[] { printButton, toolStripSeparator6, copyUinButton, toolStripSeparator7, helpToolStripButton });
+        toolStrip1.Items.AddRange(new ToolStripItem[] { printButton, toolStripSeparator6, copySenderButton, toolStripSeparator7, helpToolStripButton });
 
         statusLine = new ToolStripStatusLabel("Ready") { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
         statusProgressBar = new ToolStripProgressBar();

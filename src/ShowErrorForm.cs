@@ -5,7 +5,7 @@ using System.Windows.Forms;
 internal sealed class ShowErrorForm : Form {
 	private bool detailsCollapsed;
 	private string errorMessage;
-	private ErrorType isRecoverable;
+	private ErrorType errorType;
 	private string fatalError;
 	private string recoverableError;
 	private string fatalButtonText;
@@ -19,7 +19,7 @@ internal sealed class ShowErrorForm : Form {
 	private Button btCopyToClipboard;
 
 	private ShowErrorForm(Exception exception, ErrorType errorType) {
-		isRecoverable = errorType;
+		this.errorType = errorType;
 		fatalError = "Sorry, an error occurred that " + ProductConstants.ProductName + " can't recover from.";
 		recoverableError = "Sorry, an error occurred: " + exception.Message;
 		fatalButtonText = "E&xit";
@@ -32,9 +32,9 @@ internal sealed class ShowErrorForm : Form {
 	}
 
 	private void InitializeComponent() {
-		lblSorry = new Label { Dock = DockStyle.Top, Height = 60, Text = isRecoverable == ErrorType.Fatal ? fatalError : recoverableError };
+		lblSorry = new Label { Dock = DockStyle.Top, Height = 60, Text = errorType == ErrorType.Fatal ? fatalError : recoverableError };
 		tbExceptionText = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Text = errorMessage };
-		btExit = FormsHelper.Button(isRecoverable == ErrorType.Fatal ? fatalButtonText : recoverableButtonText, null);
+		btExit = FormsHelper.Button(errorType == ErrorType.Fatal ? fatalButtonText : recoverableButtonText, null);
 		btExit.DialogResult = DialogResult.OK;
 		btDetails = FormsHelper.Button("&Details <<", delegate { ToggleDetails(); });
 		btCopyToClipboard = FormsHelper.Button("C&opy", delegate { Clipboard.SetText(errorMessage); });
