@@ -19,7 +19,7 @@ internal class OLKMail : IMail {
 			(Method)a.Number(ItemType.AttachmentMethod))).ToList();
 	}
 
-	public ImportanceLevel ImportanceLevel => mail.Data(ItemType.ImportanceLevel) == null ? ImportanceLevel.Medium : (ImportanceLevel)Math.Min(mail.Number(ItemType.ImportanceLevel), 2);
+	public ImportanceLevel ImportanceLevel => mail.Data(ItemType.ImportanceLevel) == null ? ImportanceLevel.Medium : (ImportanceLevel)Math.Min(mail.Number(ItemType.ImportanceLevel), (uint)ImportanceLevel.High);
 	public bool ReadReceipt => mail.Number(ItemType.ReadReceipt) != 0;
 	public string Subject {
 		get {

@@ -42,7 +42,7 @@ internal class OutlookAnalyzer:BaseAnalyzer
 
     public override string[] ProfileExtension() => allowedExtensions.ToArray();
 
-    public override bool PathLooksLikeProfile(string profilePath) => StartsWith(profilePath, new byte[] { 0x21, 0x42, 0x44, 0x4E });
+    public override bool PathLooksLikeProfile(string profilePath) => StartsWith(profilePath, PstFileFactory.PST_SIGNATURE);
 
     public override IEnumerable<Profile> GetInstalledProfiles()
     {

@@ -200,7 +200,7 @@ namespace OutlookExtractor
 				uint value = BitConverter.ToUInt32(records, i + 4);
 				if (!Enum.IsDefined(typeof(ItemType), it.item_type))
 					continue;
-				it.data = (int)it.ref_type < 5 || it.ref_type == ReferenceType.Error32bit || it.ref_type == ReferenceType.Boolean ? BitConverter.GetBytes(value)
+				it.data = it.ref_type < ReferenceType.Doble || it.ref_type == ReferenceType.Error32bit || it.ref_type == ReferenceType.Boolean ? BitConverter.GetBytes(value)
 					: (value & 0x1F) != 0 ? blocks(subs[value].id, new List<byte[]>()).SelectMany(b => b).ToArray()
 					: value == 0 ? new byte[0] : item(heap, value);
 				mail.Items[it.item_type] = it;
@@ -258,7 +258,7 @@ namespace OutlookExtractor
 		public delegate void ProgressEvent(float percents, Stage stage);
 		public delegate void ParsingError(string message, Exception e);
 
-		private const int FILE_HEADER_SIZE = 514;
+		internal const int FILE_HEADER_SIZE = 514;
 
 		private const int INDEX2_HEADER_SIZE = 512;
 

@@ -11,13 +11,13 @@ namespace OutlookExtractor
         private const byte FILE_TYPE_32 = 0x0e; //14;
         private const byte FILE_TYPE_64 = 0x17; //23;
 
-        private static readonly byte[] PST_SIGNATURE = { 0x21, 0x42, 0x44, 0x4E };
+        internal static readonly byte[] PST_SIGNATURE = { 0x21, 0x42, 0x44, 0x4E };
 
         internal static PstFile Open(string path)
         {
             BinaryReader reader = new BinaryReader(File.OpenRead(path));
-            byte[] header = reader.ReadBytes(514);
-            byte type = header.Length == 514 && header.Take(4).SequenceEqual(PST_SIGNATURE) ? header[FILE_TYPE_OFFSET] : (byte)0;
+            byte[] header = reader.ReadBytes(PstFile.FILE_HEADER_SIZE);
+            byte type = header.Length == PstFile.FILE_HEADER_SIZE && header.Take(4).SequenceEqual(PST_SIGNATURE) ? header[FILE_TYPE_OFFSET] : (byte)0;
             PstFile pst = type == FILE_TYPE_64 ? new Pst64bitFile() : type == FILE_TYPE_32 || type == 15 ? new Pst32bitFile() : null;
             string reason = pst == null ? "it is not an Outlook data file" : pst.open(reader, header) == PstFile.CryptType.STRONG_CRYPT ? "strong encryption is not supported" : null;
             if (reason == null)
