@@ -144,8 +144,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
 
     private void OnNodeSelected(object sender, TreeViewEventArgs e)
     {
-        Profile profile = e.Node.Tag as Profile;
-        if (profile != null && e.Node.Nodes.Count == 0)
+        if (e.Node.Tag is Profile && e.Node.Nodes.Count == 0)
             ReadHistory(e.Node);
         ShowMails();
     }
@@ -212,7 +211,7 @@ internal sealed class MainWindow : System.Windows.Forms.Form
     private void OnColumnClick(object sender, ColumnClickEventArgs e)
     {
         // Ascending by the column's ColumnType first, descending on a second click.
-        MailSortType ascending = (MailSortType)((int)(ColumnType)e.Column * 2);
+        MailSortType ascending = (MailSortType)(e.Column * 2);
         Mail.SortType = Mail.SortType == ascending ? ascending + 1 : ascending;
         ShowMails();
     }

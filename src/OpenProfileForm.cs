@@ -60,7 +60,7 @@ sealed class OpenProfileForm : Form
     private void OnSelectFolder(object sender, System.EventArgs e)
     {
         BaseAnalyzer analyzer = SupportedIms.GetAnalyzer(SelectedClient);
-        CommonDialog dialog = analyzer.ProfileIsFolder() ? (CommonDialog)new FolderBrowserDialog()
+        CommonDialog dialog = analyzer.ProfileIsFolder() ? new FolderBrowserDialog()
             : new OpenFileDialog { Filter = "Outlook data files|*" + string.Join(";*", analyzer.ProfileExtension()) };
         if (dialog.ShowDialog(this) == DialogResult.OK)
             tbProfilePath.Text = dialog is FolderBrowserDialog ? ((FolderBrowserDialog)dialog).SelectedPath : ((OpenFileDialog)dialog).FileName;

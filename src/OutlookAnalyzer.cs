@@ -61,7 +61,6 @@ internal class OutlookAnalyzer:BaseAnalyzer
 
     public override History GetHistory(Profile profile)
     {
-        currentProfile = profile;
         profile.ProfileHistoryStatus = ProfileHistoryStatus.Failed;
         History history = new History { MailFolders = new Dictionary<string, MailFolder>() };
         ProfileHistoryStatus status = ProfileHistoryStatus.Success;
@@ -95,7 +94,6 @@ internal class OutlookAnalyzer:BaseAnalyzer
                 }
             });
         profile.ProfileHistoryStatus = status;
-        currentProfile = null;
         return history;
     }
 }

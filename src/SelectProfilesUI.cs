@@ -49,7 +49,7 @@ internal static class SelectProfilesUI {
 	}
 
 	public static void ExportHistory(ExportHistoryOptions options, Func<bool> cancelled, OnProgress progress) {
-		BaseHistoryExporter exporter = options.TargetFormat == TargetFormat.Xml ? (BaseHistoryExporter)new XmlExporter() : new TextExporter();
+		BaseHistoryExporter exporter = options.TargetFormat == TargetFormat.Xml ? new XmlExporter() : new TextExporter();
 		exporter.Cancelled = cancelled;
 		exporter.Progress += progress;
 		exporter.TaskCompleted += () => oneMailClientGenerated(exporter.MainGeneratedFile);

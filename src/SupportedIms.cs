@@ -3,7 +3,7 @@ internal static class SupportedIms {
 
 	public static MailClient[] SupportedMessengers => supportedMessengers;
 
-	public static BaseAnalyzer GetAnalyzer(MailClientType mailClientType) => mailClientType == MailClientType.Outlook ? (BaseAnalyzer)new OutlookAnalyzer() : new OutlookExpressAnalyzer();
+	public static BaseAnalyzer GetAnalyzer(MailClientType mailClientType) => mailClientType == MailClientType.Outlook ? new OutlookAnalyzer() : new OutlookExpressAnalyzer();
 
 	// The opened profile at the path, from the first client (of those allowed) whose analyzer accepts it, or null.
 	public static Profile OpenProfile(string path, MailClientType? allowedClient) {
